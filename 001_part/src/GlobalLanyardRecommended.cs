@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI; 
+
+public class GlobalLanyardRecommended : MonoBehaviour
+{
+    /// <summary>
+    /// Registers this toggle in Global during Awake, before any Start can read it.
+    /// </summary>
+    void Awake ()
+    {
+        Global g = Global.Instance;
+
+        g.lanyardreco = this.GetComponent <Toggle> ();
+    }
+}

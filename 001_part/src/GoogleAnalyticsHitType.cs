@@ -1,0 +1,15 @@
+/// <summary>
+/// Values are fixed from 0 to 8, so reordering members would not change their stored numbers.
+/// </summary>
+public enum GoogleAnalyticsHitType
+{
+	PAGEVIEW = 0,
+    APPVIEW = 1,
+	EVENT = 2,
+    TRANSACTION = 3,
+    ITEM = 4,
+    SOCIAL = 5,
+    EXCEPTION = 6,
+    TIMING = 7,
+	SCREENVIEW = 8,
+}

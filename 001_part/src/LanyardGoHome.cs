@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LanyardGoHome : MonoBehaviour
+{
+    void OnClick ()
+    {
+        Application.LoadLevel ("Home Scene");
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using System;
+using System.Linq;
+
+public class SA_IdFactory {
+
+	private const string PP_ID_KEY = "SA_IdFactory_Key";
+
+
+	/// <summary>
+	/// The counter is persisted. The first read ever returns 1 and each later read adds one, so
+	/// every get uses up an ID.
+	/// </summary>
+	public static int NextId {
+		get {
+
+
+			int btnsNum = 1;
+
+			if(PlayerPrefs.HasKey(PP_ID_KEY)) {
+				btnsNum = PlayerPrefs.GetInt(PP_ID_KEY);
+				btnsNum ++;
+			} 
+
+			PlayerPrefs.SetInt(PP_ID_KEY, btnsNum);
+
+			return btnsNum;
+		}
+	}
+
+	/// <summary>
+	/// Eight characters drawn from A-Z and 0-9.
+	/// </summary>
+	public static string RandomString {
+		get {
+			string _chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
+			System.Random random = new System.Random();
+			string randomString = new string(Enumerable.Repeat(_chars, 8)
+				.Select(s => s[random.Next(s.Length)]).ToArray());
+
+			return randomString;
+		}
+	}
+
+}

@@ -1,0 +1,93 @@
+using UnityEngine;
+
+public class SRLFAD : MonoBehaviour {
+	Global a;
+	GameObject rope;
+	SRLRope ropescript;
+	GameObject FADParent, WTParent;
+	
+void Awake(){
+}
+
+/// <summary>
+/// Each radio closes its popup first. Radio1-3 set srlfad to 24, 39 or 54, and Radio4-6 set
+/// worktype to 0-2.
+/// </summary>
+void OnClick() {
+	a = Singleton<Global>.Instance;
+	switch(name) {
+	case "FAD Click Catcher":
+			HideFAD();
+			 break;
+	case "WT Click Catcher":
+			HideWT();
+		break;
+	case "3. FAD":
+			ShowFAD();
+		break;
+	case "4. Work Type":
+			ShowWT();
+		break;
+	case "Radio1":
+			HideFAD();
+		a.srlfad=24;
+		 ropescript.SetSRLFAD();
+		 break;
+	case "Radio2":
+			HideFAD();
+			a.srlfad=39;
+			ropescript.SetSRLFAD();
+		break;
+	case "Radio3":
+			HideFAD();
+			a.srlfad=54;
+			ropescript.SetSRLFAD();
+		break;	
+	case "Radio4":
+			HideWT();
+			a.worktype=0;
+			ropescript.SetSRLWT();
+		break;
+	case "Radio5":
+			HideWT();
+			a.worktype=1;
+			ropescript.SetSRLWT();
+		break;
+	case "Radio6":
+			HideWT();
+			a.worktype=2;
+			ropescript.SetSRLWT();
+		break;
+
+	}
+	
+}
+void ShowFAD(){
+	a = Singleton<Global>.Instance;
+
+}
+void HideFAD(){
+	SetChildrenRecursive(FADParent, false);
+	
+
+}
+
+void ShowWT(){
+	a = Singleton<Global>.Instance;
+
+}
+void HideWT(){
+	SetChildrenRecursive(WTParent, false);
+	
+
+}
+	/// <summary>
+	/// p keeps its own active state. Only each child's subtree is switched to e.
+	/// </summary>
+	public void SetChildrenRecursive (GameObject p, bool e)
+	{
+		foreach (Transform child in p.transform) {
+			child.gameObject.SetActiveRecursively (e);
+		}
+	}
+}

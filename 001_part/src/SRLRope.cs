@@ -1,0 +1,262 @@
+using UnityEngine;
+
+public class SRLRope : MonoBehaviour {
+	UltimateRope ur;
+	Global a;
+	double lastradius=0;
+	double lastheight=0;
+	/// <summary>
+	/// Starts at 24, so the first SetSRLFAD with 24 does not rebuild.
+	/// </summary>
+	int lastfad=24;
+	int lastregion=0;
+	int lastworktype=0;
+	
+GameObject man, ibeamtop, ibeambottom;
+
+GameObject heightbar, swingfallbar, fadbar, safetybar,clearancebar;
+GameObject cam;
+GameObject boxclearance, boxclearance1, boxclearance2, boxwarning, boxwarning1, boxwarning2;
+	
+	
+void Awake(){
+	ur = GetComponent<UltimateRope>();
+	man=GameObject.Find("Man");
+	ibeamtop=GameObject.Find("I-Beam Top");
+	ibeambottom=GameObject.Find("I-Beam Bottom");
+	cam=GameObject.Find("Lanyard Camera");
+	heightbar=GameObject.Find("1. SRL Height Bar");
+	swingfallbar=GameObject.Find("2. Swing Fall Bar");
+	fadbar=GameObject.Find("3. FAD Bar");
+	safetybar=GameObject.Find("4. Safety Bar");
+	clearancebar=GameObject.Find("5. Fall Clearance");
+	
+	boxclearance = GameObject.Find("7. Fall Clearance");
+	boxclearance1 = GameObject.Find("7. Fall Clearance/Label");
+	boxclearance2 = GameObject.Find("7. Fall Clearance/Value");
+	boxwarning = GameObject.Find("8. Warning");
+	boxwarning1 = GameObject.Find("8. Warning/Label");
+	boxwarning2 = GameObject.Find("8. Warning/Icon");
+
+}
+	
+	void Start () {
+
+		a = Singleton<Global>.Instance;
+		System.DateTime currentTime=new System.DateTime();
+		currentTime=System.DateTime.Now;
+		a.year=currentTime.Year.ToString();
+	}
+
+
+	
+	public void SetSRLRadius () {
+		
+		a = Singleton<Global>.Instance;
+		double radius = a.SRLSliderRadius(a.srlradius);
+		
+		// Moves under 0.01 are ignored. lastradius starts at 0, so the first real radius rebuilds.
+		if (Mathf.Abs((float)(radius - lastradius)) > .01f) {
+			lastradius = radius;
+
+			SRLCamera();
+		}
+	}
+	
+	
+	
+	public void SetSRLHeight () {
+
+		a = Singleton<Global>.Instance;
+		double height = a.SRLSliderHeight(a.srlheight);
+		
+		if (Mathf.Abs((float)(height - lastheight)) > .01f) {
+			
+			lastheight = height;
+			
+			SRLCamera();
+		}
+		
+	}
+	
+	public void SetSRLFAD(){
+
+		a = Singleton<Global>.Instance;
+
+		int fad = a.srlfad;
+
+
+		if (lastfad != fad) {
+			lastfad = fad;
+			SRLCamera();
+		}
+		
+		
+	}
+	public void SetSRLWT(){
+		a = Singleton<Global>.Instance;
+
+		int worktype = a.worktype;
+		
+		
+		if (lastworktype != worktype) {
+			lastworktype = worktype;
+			SRLCamera();
+		}
+		
+		
+	}
+	public void SetSRLRegion(){
+		a = Singleton<Global>.Instance;
+
+		int region = a.region;  
+		
+		if (lastregion != region) {
+			lastregion = region;
+			SRLCamera();
+		}
+		
+		
+	}
+	
+public void SRLCamera(){
+		a = Singleton<Global>.Instance;
+
+		a.CalculateSRL();
+	
+	ur.RopeNodes[0].fLength = (float)(a.linelength * Mathf.Lerp(a.minstretch, a.maxstretch, (float)a.srlheight));
+	ur.RopeNodes[0].fLength = (float)a.linelength;
+		
+		Vector3 position;
+	
+		position = heightbar.transform.localPosition;
+	
+	float AA, BB,CC, RR;
+	
+	// Clearance is connection height + swing fall + fad/12 + 3. Example: 6 + 2 + 24/12 + 3 = 13.
+	CC=(float)a.SRLSliderHeight(a.srlheight) + (float)a.swingfall + a.srlfad/12.0f +3.0f ;	//clearance
+	RR=(float)a.SRLSliderHeight(a.srlheight)  ;  //connection height
+	AA=CC;
+
+	// The bars stack down from CC: height bar, swing fall, FAD, then safety. With the numbers
+	// above their tops sit at 13, 7, 5 and 3.
+	position.y = AA;
+		heightbar.transform.localPosition = position;
+	
+
+	position = heightbar.transform.localScale;
+		
+		position.y = RR;
+		heightbar.transform.localScale = position;
+
+
+	AA=CC-RR;
+	BB=(float)a.swingfall;
+
+	
+		position = swingfallbar.transform.localPosition;
+                position.y = AA;
+		swingfallbar.transform.localPosition = position;
+	
+		position = swingfallbar.transform.localScale;
+                position.y = BB;
+                swingfallbar.transform.localScale = position;
+		
+		position = clearancebar.transform.localPosition;
+                position.y = AA;
+                clearancebar.transform.localPosition = position;
+		
+	
+	AA=AA-BB;
+	BB=a.srlfad/12.0f;
+
+		position = fadbar.transform.localPosition;
+                position.y = AA;
+		fadbar.transform.localPosition = position;
+	
+		position = fadbar.transform.localScale;
+                position.y = BB;
+                fadbar.transform.localScale = position;
+		
+	
+	AA=AA-BB;
+	BB=3.0f;
+	
+		position = safetybar.transform.localPosition;
+                position.y = AA;
+		safetybar.transform.localPosition = position;
+	
+		position = safetybar.transform.localScale;
+                position.y = BB;
+                safetybar.transform.localScale = position;
+	
+		position = clearancebar.transform.localScale;
+                // The clearance bar spans everything below the connection height: 13 - 6 = 7 in
+                // the example.
+                position.y = CC - (float)a.SRLSliderHeight(a.srlheight);
+                clearancebar.transform.localScale = position;
+	
+	
+	a.falling=false;
+	// Resets the worker's pose and rigidbody before moving it.
+	man.BroadcastMessage ("ResetSRL");
+	
+	
+	ResetLabels();
+	// Takes off the last fall's extension so the rebuild starts from linelength.
+	if (ur.m_fCurrentExtension !=0)
+		ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, -ur.m_fCurrentExtension);
+	
+		a.lastvel=0;
+		a.nofad=true;
+	
+		position = ibeamtop.transform.localPosition;
+		position.y = (float)CC + 1.25f;
+		ibeamtop.transform.localPosition = position;
+	
+		position = ibeambottom.transform.localPosition;
+	
+		position.y = (float)CC - (float)a.SRLSliderHeight(a.srlheight);
+		ibeambottom.transform.localPosition = position;
+		
+		// The worker moves left from x 3.5 by the work radius.
+		position.x = 3.5f - (float)a.SRLSliderRadius(a.srlradius) ;
+		
+	
+	
+		position.y = (float)CC - (float)a.SRLSliderHeight(a.srlheight) + 3f  ;
+	
+		position.z = 0.0f;
+	
+	
+		man.transform.localPosition = position;
+	
+	
+	// Centres the camera on half of CC + 0.25, with a size one larger than that half. Example: CC
+	// 13 gives y 6.625 and size 7.625.
+	float campos = ((float)CC + 0.25f);
+	
+		position = cam.transform.position;
+                position.y = (float)campos/2;
+                cam.transform.position = position;
+                cam.camera.orthographicSize = (float)campos/2 + 1;
+	
+		if (ur.m_fCurrentExtension == 0)
+			ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, 1.99f);
+		ur.Regenerate(false);
+		
+		
+		
+	
+	}
+	
+	public void ResetLabels(){
+		a = Singleton<Global>.Instance;
+
+	}
+
+
+	
+	
+	
+}

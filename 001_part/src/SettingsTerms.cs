@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows the terms label in the current region's language.
+/// </summary>
+public class SettingsTerms : MonoBehaviour {
+
+	Text title;
+	int lastregion = -1;
+	
+	void LateUpdate () {
+		Global g = Global.Instance;
+		if (g.region != lastregion) {
+			title = GetComponent<Text>();
+			lastregion = g.region;
+			title.text = g.termsconditions[g.region];
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows the settings title in the current region's language.
+/// </summary>
+public class SettingsTitle2 : MonoBehaviour {
+
+	Text title;
+	int lastregion = -1;
+
+	void LateUpdate () {
+		Global g = Global.Instance;
+		if (g.region != lastregion) {
+			title = GetComponent<Text>();
+			lastregion = g.region;
+			title.text = g.settingnames[g.region];
+		}
+	}
+
+}

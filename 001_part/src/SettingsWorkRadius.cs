@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Heading for SRL step 2. It is blue and bold while that step is current.
+/// </summary>
+public class SettingsWorkRadius : MonoBehaviour {
+
+	Text title;
+	int lastregion = -1;
+	int thisstep = 2;
+
+	void Start () {
+		title = GetComponent<Text> ();
+	}
+
+	void LateUpdate () {
+		Global g = Global.Instance;
+		if (g.region != lastregion) {
+			lastregion = g.region;
+			title.text = g.workradiuslabel[g.region];
+		}
+
+		if (g.srlcurrentstep == thisstep) {
+			title.color = g.millerblue;
+			title.fontStyle = FontStyle.Bold;
+		} else {
+			title.color = g.millermediumgrey;
+			title.fontStyle = FontStyle.Normal;
+		}
+	}
+
+}

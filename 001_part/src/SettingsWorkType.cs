@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Heading for SRL step 3. It is blue and bold while that step is current.
+/// </summary>
+public class SettingsWorkType : MonoBehaviour {
+
+	Text title;
+	int lastregion = -1;
+	int thisstep = 3;
+
+	void Start () {
+		title = GetComponent<Text> ();
+	}
+
+	void LateUpdate () {
+		Global g = Global.Instance;
+		if (g.region != lastregion) {
+			lastregion = g.region;
+			title.text = g.worktypelabel[g.region];
+		}
+
+		if (g.srlcurrentstep == thisstep) {
+			title.color = g.millerblue;
+			title.fontStyle = FontStyle.Bold;
+		} else {
+			title.color = g.millermediumgrey;
+			title.fontStyle = FontStyle.Normal;
+		}
+
+	}
+
+}

@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+[Serializable]
+public partial class LockXY : MonoBehaviour {
+    public LockXY() {
+    }
+    /// <summary>
+    /// The pinned values are the local position at start, not a world position.
+    /// </summary>
+    public virtual void Start() {
+        this.lockx = this.transform.localPosition.x;
+        this.locky = this.transform.localPosition.y;
+    }
+    /// <summary>
+    /// Runs every frame, so only local z is left free to move.
+    /// </summary>
+    public virtual void Update() {
+        // X and y are written back one axis at a time, each from a fresh read of localPosition.
+        float x = this.lockx;
+        Vector3 position = this.transform.localPosition;
+        position.x = x;
+        this.transform.localPosition = position;
+        float y = this.locky;
+        position = this.transform.localPosition;
+        position.y = y;
+        this.transform.localPosition = position;
+    }
+    public virtual void Main() {
+    }
+}
