@@ -37,9 +37,9 @@ public class AutoArrow : MonoBehaviour
 		// Raw values go through Global's slider mappings before being used as positions and
 		// lengths.
 		Global g = Global.Instance;
-		float lanyardheight = g.LanyardSliderHeight(g.lanyardheight);
-		float lanyardlength = g.LanyardSliderLength(g.lanyardlength);
-		float srlheight = g.SRLSliderHeight(g.srlheight);
+		float lanyardheight = (float)g.LanyardSliderHeight(g.lanyardheight);
+		float lanyardlength = (float)g.LanyardSliderLength(g.lanyardlength);
+		float srlheight = (float)g.SRLSliderHeight(g.srlheight);
 		bool fall = false;
 
         switch (this.name)
@@ -58,7 +58,7 @@ public class AutoArrow : MonoBehaviour
 
             // Spans from the connection point down by the lanyard height. For example, clearance
             // 12 and height 5 give 12 to 7.
-            top = g.fallclearance;
+            top = (float)g.fallclearance;
             bottom = top - lanyardheight;
             fall = true;
             break;
@@ -74,7 +74,7 @@ public class AutoArrow : MonoBehaviour
                 rend.enabled = enable;
 
          
-            top = g.fallclearance;
+            top = (float)g.fallclearance;
             bottom = 0f;
 
             fall = true;
@@ -93,7 +93,7 @@ public class AutoArrow : MonoBehaviour
 
             // Sits above the clearance. For example, clearance 12 and SRL height 6 give top 18 and
             // bottom 12.
-            top = g.fallclearance + g.SRLSliderHeight(g.srlheight);
+            top = (float)(g.fallclearance + g.SRLSliderHeight(g.srlheight));
             bottom = top - srlheight;
             fall = true;
             break;
@@ -102,20 +102,20 @@ public class AutoArrow : MonoBehaviour
             Renderer[] retarrow22 = GetComponentsInChildren<Renderer>();
          
             // Hidden when the mapped radius is below 1.
-            srlrad = g.SRLSliderRadius(g.srlradius);
+            srlrad = (float)g.SRLSliderRadius(g.srlradius);
          
             enable = (g.falling == false && g.srlcurrentstep == 2 && g.calctype == 1 && srlrad >= 1);
          
             foreach (Renderer rend in retarrow22)
                 rend.enabled = enable;
 
-            lastsrlradius = g.srlradius;
+            lastsrlradius = (float)g.srlradius;
 
             // Spans -srlrad to 0 on its local y axis, and the whole arrow sits 1 unit below the
             // clearance.
             top = 0;
             bottom = -srlrad;
-            sety(gameObject, g.fallclearance - 1f);
+            sety(gameObject, (float)g.fallclearance - 1f);
 
             fall = true;
             break;

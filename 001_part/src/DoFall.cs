@@ -125,11 +125,11 @@ public class DoFall : MonoBehaviour {
 					// minstretch and maxstretch before the device factor and the division by 12.
 					// For example, Lerp(2, 4, 0.5) = 3, and a factor of 1 gives 3/12 = 0.25 added
 					// to the rope.
-					global.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement,  Mathf.Lerp (global.minstretch, global.maxstretch, global.lanyardlength) * global.lanyardfadvalues[global.lanyardfad] / 12f);
+					global.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement,  (float)(Mathf.Lerp (global.minstretch, global.maxstretch, (float)global.lanyardlength) * global.lanyardfadvalues[global.lanyardfad] / 12f));
 				}
 				else
 				{
-					global.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, Mathf.Lerp (global.minstretchsrl, global.maxstretchsrl, global.linelength) * global.srlfadvalues[global.srlfad] / 12f);
+					global.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, (float)(Mathf.Lerp (global.minstretchsrl, global.maxstretchsrl, (float)global.linelength) * global.srlfadvalues[global.srlfad] / 12f));
 				}
 			}
 			// This is stored on every falling frame, so the comparison always uses only the frame

@@ -42,13 +42,13 @@ public class LanyardDrag : MonoBehaviour
         case "1. Connection Height":
                 // A drag across the full screen changes the value by 6. For example, 100 px on a
                 // 600 px screen adds 1, which covers the whole clamped 0..1 range.
-                newheight = g.lanyardheight + d * 6f / s;
+                newheight = (float)g.lanyardheight + d * 6f / s;
                 g.lanyardheight = Mathf.Clamp (newheight, 0f, 1f);
             
                 g.ropescript.SetLanyardHeight ();
                 break;
         case "2. Lanyard Length":
-                newlength = g.lanyardlength + d * 6f / s;
+                newlength = (float)g.lanyardlength + d * 6f / s;
                 g.lanyardlength = Mathf.Clamp (newlength, 0f, 1f);
             
                 g.ropescript.SetLanyardLength ();

@@ -14,7 +14,7 @@ public class LanyardUncoil : MonoBehaviour
             // once per fall, by the stretch interpolated from lanyardlength times lanyardfad / 12.
             if ((vel < g.lastvel) && g.nofad) {
                 g.nofad = false;
-                g.ur.ExtendRope (UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, Mathf.Lerp (g.minstretch, g.maxstretch, g.lanyardlength) * g.lanyardfad / 12f); 
+                g.ur.ExtendRope (UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, Mathf.Lerp (g.minstretch, g.maxstretch, (float)g.lanyardlength) * g.lanyardfad / 12f); 
             }
             g.lastvel = vel;
         }

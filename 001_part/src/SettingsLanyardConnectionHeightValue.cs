@@ -61,9 +61,9 @@ public class SettingsLanyardConnectionHeightValue : MonoBehaviour {
 		// Worked numbers: with height 12, length 6 and clearance 20, 12 > 11 puts y at 20 - 6 - 2
 		// = 12. With height 8, y is 20 - 8 + 3 = 15.
 		if (g.LanyardSliderHeight (g.lanyardheight) > g.LanyardSliderLength (g.lanyardlength) + 5) {
-			pos.y = (float)g.fallclearance - g.LanyardSliderLength (g.lanyardlength) - 2;
+			pos.y = (float)g.fallclearance - (float)g.LanyardSliderLength (g.lanyardlength) - 2;
 		} else {
-			pos.y = (float)g.fallclearance - g.LanyardSliderHeight (g.lanyardheight) + 3;
+			pos.y = (float)g.fallclearance - (float)g.LanyardSliderHeight (g.lanyardheight) + 3;
 		}
 		// The figure is not moved while a fall plays, so the fall is not overwritten.
 		if (!g.falling) {

@@ -62,7 +62,7 @@ public class SettingsSRLConnectionHeightValue : MonoBehaviour {
 		pos.y = (float)(g.fallclearance + g.worktypeposadustment[g.worktype]);
 		// The figure sits left of the anchor by the work radius plus the work-type offset, so x is
 		// negative.
-		pos.x = -(float)g.SRLSliderRadius (g.srlradius) - g.worktypehorzadustment[g.worktype];
+		pos.x = -(float)g.SRLSliderRadius (g.srlradius) - (float)g.worktypehorzadustment[g.worktype];
 		if (!g.falling) {
 			g.man.transform.localPosition = pos;
 		}

@@ -2,6 +2,8 @@ using System;
 using UnityEngine;
 [Serializable]
 public partial class LanyardDoFall : MonoBehaviour {
+    private GameObject _head;
+    private GameObject _dring;
     public LanyardDoFall() {
     }
     public virtual void Start() {

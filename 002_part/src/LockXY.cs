@@ -2,6 +2,8 @@ using System;
 using UnityEngine;
 [Serializable]
 public partial class LockXY : MonoBehaviour {
+    private float lockx;
+    private float locky;
     public LockXY() {
     }
     /// <summary>
