@@ -80,7 +80,9 @@ namespace FallClearance.Host
                 output.WriteLine(e.Message);
                 return true;
             }
+            string scene = Scenes.Current;
             Run(1);
+            if (Scenes.Current != scene) Run(1);
             Print(false);
             if (Engine.QuitRequested) output.WriteLine("the app has quit");
             return !Engine.QuitRequested;

@@ -96,7 +96,7 @@ namespace FallClearance.Host
 
             Transform regionScreen = Make("SELECT REGION SCREEN", canvas).transform;
             Label("Select Region Title", regionScreen, typeof(SettingsSelectRegion));
-            RegionSelection regions = Make<RegionSelection>("Region Selection", regionScreen);
+            RegionSelection regions = Make<RegionSelection>("Region Selection", canvas);
             ToggleGroup regionGroup = Make<ToggleGroup>("Region Group", regionScreen);
 
             Transform disclaimer = Make("DISCLAIMER SCREEN", canvas).transform;
@@ -107,7 +107,7 @@ namespace FallClearance.Host
             Tap("Reject Button", scripts.ClickReject);
 
             Transform calcTypeScreen = Make("SELECT CALCULATION TYPE SCREEN", canvas).transform;
-            CalcTypeSelection calcTypes = Make<CalcTypeSelection>("Calc Type Selection", calcTypeScreen);
+            CalcTypeSelection calcTypes = Make<CalcTypeSelection>("Calc Type Selection", canvas);
             ToggleGroup calcGroup = Make<ToggleGroup>("Calc Type Group", calcTypeScreen);
 
             Transform calculator = Make("CALCULATOR SCREEN", canvas, typeof(CalcTypeScreen)).transform;
