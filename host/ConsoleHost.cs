@@ -205,6 +205,7 @@ namespace FallClearance.Host
                 if (control is Toggle toggle) view["toggle " + name] = (toggle.isOn ? "on" : "off") + locked;
                 if (control is Slider slider) view["slider " + name] = slider.value.ToString("0.00", CultureInfo.InvariantCulture) + locked;
                 if (control is Button) view["button " + name] = locked.Length > 0 ? "locked" : "ready";
+                if (g.GetComponents<MonoBehaviour>().Any(m => m.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)) view["control " + name] = "shown";
                 if (g.GetComponent<AutoArrow>() != null) view["arrow " + name] = g.GetComponentsInChildren<Renderer>().Any(r => r.enabled) ? "shown" : "hidden";
                 Rigidbody body = g.GetComponent<UltimateRopeLink>() == null ? g.rigidbody : null;
                 if (g.GetComponent<Camera>() != null) view["camera " + name] = "size " + Number(g.GetComponent<Camera>().orthographicSize) + " at " + g.transform.position;

@@ -12,17 +12,25 @@ using Xunit;
 namespace FallClearance.Tests
 {
     /// <summary>
-    /// A fresh start of the app through the console host, with PlayerPrefs in the test's own file.
-    /// The engine stand-in and Global are static, so the tests run one at a time.
+    /// A start of the app through the console host, with PlayerPrefs in the test's own file. The
+    /// engine stand-in and Global are static, so the tests run one at a time.
     /// </summary>
     public sealed class App : IDisposable
     {
-        public readonly StringWriter Output = new StringWriter();
-        public readonly ConsoleHost Host;
+        public StringWriter Output { get; private set; }
+        public ConsoleHost Host { get; private set; }
         readonly string prefs = Path.Combine(Path.GetTempPath(), "fallclearance-test-" + Guid.NewGuid() + ".json");
 
-        /// <param name="before">Runs against the fresh PlayerPrefs before the start, as an earlier start would have left them.</param>
-        public App(Action before = null, bool start = true)
+        /// <param name="before">Runs against the test's PlayerPrefs before the start, as an earlier start would have left them.</param>
+        public App(Action before = null)
+        {
+            Environment.SetEnvironmentVariable(PlayerPrefs.FileVariable, prefs);
+            before?.Invoke();
+            Restart();
+        }
+
+        /// <summary>Starts the app again from nothing but its PlayerPrefs.</summary>
+        public void Restart()
         {
             Engine.Reset();
             foreach (Type singleton in new[] { typeof(SA_Singleton<Global>), typeof(SA_Singleton<SA_ScreenShotMaker>) }) {
@@ -30,10 +38,9 @@ namespace FallClearance.Tests
                 singleton.GetField("applicationIsQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             }
             Screen.SetResolution(640, 960, false);
-            Environment.SetEnvironmentVariable(PlayerPrefs.FileVariable, prefs);
-            before?.Invoke();
+            Output = new StringWriter();
             Host = new ConsoleHost(Output);
-            if (start) Host.Start();
+            Host.Start();
         }
 
         public Global G { get { return Global.Instance; } }
@@ -45,7 +52,7 @@ namespace FallClearance.Tests
 
         public static string Text(string name)
         {
-            return GameObject.Find(name).GetComponent<Text>().text;
+            return Get<Text>(name).text;
         }
 
         public static T Get<T>(string name)
@@ -53,12 +60,17 @@ namespace FallClearance.Tests
             return GameObject.Find(name).GetComponent<T>();
         }
 
+        public static bool Shown(string name)
+        {
+            return GameObject.Find(name) != null;
+        }
+
         public static bool Logged(string part)
         {
             return Engine.Log.Any(line => line.Contains(part));
         }
 
-        /// <summary>Walks to the calculator screen of the given type, with English chosen and the disclaimer accepted.</summary>
+        /// <summary>Walks to the calculator of the given type, with the language chosen and the disclaimer accepted.</summary>
         public void OpenCalculator(string type, string region = "English")
         {
             Do("tap Region " + region, "tap Accept Button", "tap Calc Type " + type);

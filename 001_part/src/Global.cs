@@ -789,9 +789,9 @@ public class Global : Singleton<Global> {
       
 		
 		
-		// A connection height more than 4 ft above the lanyard length is flagged as too short.
-		// Example: a 6 ft lanyard allows up to 10 ft.
-		if (height >  length + 4) {
+		// A connection height more than 5 ft above the lanyard length is flagged as too short, the
+		// reach that the drawing uses (D-ring at 5 ft). Example: a 6 ft lanyard allows up to 11 ft.
+		if (height >  length + 5) {
 			recommended = false;
 			switch (region) {
 			case 0:
@@ -1001,7 +1001,7 @@ public class Global : Singleton<Global> {
 	
 	
 	/// <summary>
-	/// Returns true when the stored acceptance time is earlier than 30 minutes from now. A missing
+	/// Returns true when the stored acceptance time is more than 30 minutes ago. A missing
 	/// key falls back to a fixed early date, so it returns true. Convert.ToDateTime parses with the
 	/// current culture, so the stored string must be in a format that culture reads.
 	/// </summary>
@@ -1015,7 +1015,7 @@ public class Global : Singleton<Global> {
 		
 		DateTime recent = Convert.ToDateTime(recentlegal);
 
-		return (DateTime.Now.AddMinutes(30).CompareTo(recent) > 0);
+		return (DateTime.Now.AddMinutes(-30).CompareTo(recent) > 0);
 	}
 	
 	/// <summary>

@@ -7,7 +7,7 @@ public class LanyardFAD : MonoBehaviour
 
     void Awake ()
     {
-
+        FADParent = GameObject.Find ("FAD Window Parent");
     }
 
     void OnClick ()
@@ -26,14 +26,13 @@ public class LanyardFAD : MonoBehaviour
                     break;
                 case "Radio1":
                     HideFAD ();
-                    // The absorber value scales the uncoil extension by lanyardfad / 12: 42 gives
-                    // 3.5 and 48 gives 4.
-                    g.lanyardfad = 42;
+                    // lanyardfad is an index into lanyardfadvalues: 0 is 42 in and 1 is 48 in.
+                    g.lanyardfad = 0;
                     g.ropescript.SetLayardFAD ();
                     break;
                 case "Radio2":
                     HideFAD ();
-                    g.lanyardfad = 48;
+                    g.lanyardfad = 1;
                     g.ropescript.SetLayardFAD ();
                     break;
             }
@@ -42,8 +41,7 @@ public class LanyardFAD : MonoBehaviour
 
     void ShowFAD ()
     {
-        Global g = Global.Instance;
-
+        SetChildrenRecursive (FADParent, true);
     }
 
     void HideFAD ()

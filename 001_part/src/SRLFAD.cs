@@ -7,10 +7,14 @@ public class SRLFAD : MonoBehaviour {
 	GameObject FADParent, WTParent;
 	
 void Awake(){
+	FADParent=GameObject.Find("FAD Window Parent");
+	WTParent=GameObject.Find("WT Window Parent");
+	rope=GameObject.Find("Rope");
+	ropescript=(SRLRope)rope.GetComponent(typeof(SRLRope));
 }
 
 /// <summary>
-/// Each radio closes its popup first. Radio1-3 set srlfad to 24, 39 or 54, and Radio4-6 set
+/// Each radio closes its popup first. Radio1-3 set srlfad to index 0, 1 or 2 (24, 39 or 54 in), and Radio4-6 set
 /// worktype to 0-2.
 /// </summary>
 void OnClick() {
@@ -30,17 +34,17 @@ void OnClick() {
 		break;
 	case "Radio1":
 			HideFAD();
-		a.srlfad=24;
+		a.srlfad=0;
 		 ropescript.SetSRLFAD();
 		 break;
 	case "Radio2":
 			HideFAD();
-			a.srlfad=39;
+			a.srlfad=1;
 			ropescript.SetSRLFAD();
 		break;
 	case "Radio3":
 			HideFAD();
-			a.srlfad=54;
+			a.srlfad=2;
 			ropescript.SetSRLFAD();
 		break;	
 	case "Radio4":
@@ -63,8 +67,7 @@ void OnClick() {
 	
 }
 void ShowFAD(){
-	a = Singleton<Global>.Instance;
-
+	SetChildrenRecursive(FADParent, true);
 }
 void HideFAD(){
 	SetChildrenRecursive(FADParent, false);
@@ -73,8 +76,7 @@ void HideFAD(){
 }
 
 void ShowWT(){
-	a = Singleton<Global>.Instance;
-
+	SetChildrenRecursive(WTParent, true);
 }
 void HideWT(){
 	SetChildrenRecursive(WTParent, false);

@@ -6,7 +6,7 @@ public class SRLRope : MonoBehaviour {
 	double lastradius=0;
 	double lastheight=0;
 	/// <summary>
-	/// Starts at 24, so the first SetSRLFAD with 24 does not rebuild.
+	/// Starts at 24, which is no index into srlfadvalues, so the first SetSRLFAD always rebuilds.
 	/// </summary>
 	int lastfad=24;
 	int lastregion=0;
@@ -134,7 +134,7 @@ public void SRLCamera(){
 	float AA, BB,CC, RR;
 	
 	// Clearance is connection height + swing fall + fad/12 + 3. Example: 6 + 2 + 24/12 + 3 = 13.
-	CC=(float)a.SRLSliderHeight(a.srlheight) + (float)a.swingfall + a.srlfad/12.0f +3.0f ;	//clearance
+	CC=(float)a.SRLSliderHeight(a.srlheight) + (float)a.swingfall + (float)a.srlfadvalues[a.srlfad]/12.0f +3.0f ;	//clearance
 	RR=(float)a.SRLSliderHeight(a.srlheight)  ;  //connection height
 	AA=CC;
 
@@ -168,7 +168,7 @@ public void SRLCamera(){
 		
 	
 	AA=AA-BB;
-	BB=a.srlfad/12.0f;
+	BB=(float)a.srlfadvalues[a.srlfad]/12.0f;
 
 		position = fadbar.transform.localPosition;
                 position.y = AA;

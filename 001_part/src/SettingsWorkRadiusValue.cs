@@ -72,8 +72,8 @@ public class SettingsWorkRadiusValue : MonoBehaviour {
 	public void PointerUp () {
 		Global g = Global.Instance;
 		if (g.srlstep == thisstep) {
-			// Releasing this slider moves to step 4, skipping step 3.
-			g.SetSRLStep (thisstep+2);
+			// Releasing this slider moves to step 3, the work type.
+			g.SetSRLStep (thisstep+1);
 		}
 		UpdateValue ();
 	}
