@@ -67,7 +67,7 @@ namespace FallClearance.Host
                 case "tap": Tap(words); break;
                 case "slide": Slide(Name(words, 1), Number(words, 1)); break;
                 case "drag": Find(Name(words, 2)).SendMessage("OnDrag", new Vector2(Number(words, 2), Number(words, 1))); break;
-                case "speed": Find(Name(words, 1)).rigidbody.velocity = new Vector3(0f, -Number(words, 1), 0f); break;
+                case "speed": Body(Name(words, 1)).velocity = new Vector3(0f, -Number(words, 1), 0f); break;
                 case "anim": Animate(words); break;
                 case "screen": Screen.SetResolution((int)Number(words, 2), (int)Number(words, 1), false); break;
                 case "run": Run((int)Number(words, 1) - 1); break;
@@ -105,6 +105,11 @@ namespace FallClearance.Host
         static GameObject Find(string name)
         {
             return GameObject.Find(name) ?? throw new ArgumentException("nothing named '" + name + "' is on the screen");
+        }
+
+        static Rigidbody Body(string name)
+        {
+            return Find(name).rigidbody ?? throw new ArgumentException("'" + name + "' has no body");
         }
 
         static void Guard(Action action)

@@ -63,6 +63,16 @@ namespace FallClearance.Host
             return toggle;
         }
 
+        /// <summary>A group of toggles numbered from 1, each with its label component and the script
+        /// that takes its choice (index i).</summary>
+        static void Choices<T>(string name, Transform parent, Type[] labels, Action<T, int> choose) where T : Component
+        {
+            ToggleGroup group = Make<ToggleGroup>(name + " Group", parent);
+            for (int i = 0; i < labels.Length; i++) {
+                choose(MakeToggle(name + " " + (i + 1), parent, group, labels[i], typeof(T), typeof(CheckButton)).GetComponent<T>(), i);
+            }
+        }
+
         /// <summary>A slider with its "Fill Area/Fill" and "Fill Area/Unfill" images, and the value text
         /// whose PointerDown, UpdateValue and PointerUp the slider drives.</summary>
         static void MakeSlider(string name, Transform parent, Type valueScript)
@@ -123,11 +133,7 @@ namespace FallClearance.Host
             Label("Lanyard Length Label", lanyard, typeof(SettingsLanyardLength));
             MakeSlider("Lanyard Length", lanyard, typeof(SettingsLanyardLengthValue));
             Label("Lanyard FAD Label", lanyard, typeof(SettingsLanyardFAD));
-            ToggleGroup lanyardFadGroup = Make<ToggleGroup>("Lanyard FAD Group", lanyard);
-            Type[] lanyardFadLabels = { typeof(SettingsLanyardFAD1), typeof(SettingsLanyardFAD2) };
-            for (int i = 0; i < 2; i++) {
-                MakeToggle("Lanyard FAD " + (i + 1), lanyard, lanyardFadGroup, lanyardFadLabels[i], typeof(SetLanyardFAD), typeof(CheckButton)).GetComponent<SetLanyardFAD>().lanyardfad = i;
-            }
+            Choices<SetLanyardFAD>("Lanyard FAD", lanyard, new[] { typeof(SettingsLanyardFAD1), typeof(SettingsLanyardFAD2) }, (t, i) => t.lanyardfad = i);
             MakeToggle("Lanyard Recommended", lanyard, null, typeof(SettingsRecommended), typeof(GlobalLanyardRecommended));
             FallClearanceBox("Fall Clearance Box", lanyard, typeof(GlobalFallClearanceBox), typeof(GlobalFallClearanceValue));
 
@@ -137,17 +143,9 @@ namespace FallClearance.Host
             Label("SRL Work Radius Label", srl, typeof(SettingsWorkRadius));
             MakeSlider("SRL Work Radius", srl, typeof(SettingsWorkRadiusValue));
             Label("SRL Work Type Label", srl, typeof(SettingsWorkType));
-            ToggleGroup workTypeGroup = Make<ToggleGroup>("Work Type Group", srl);
-            Type[] workTypeLabels = { typeof(SettingsWorkType1), typeof(SettingsWorkType2), typeof(SettingsWorkType3) };
-            for (int i = 0; i < 3; i++) {
-                MakeToggle("Work Type " + (i + 1), srl, workTypeGroup, workTypeLabels[i], typeof(SetWorkType), typeof(CheckButton)).GetComponent<SetWorkType>().worktype = i;
-            }
+            Choices<SetWorkType>("Work Type", srl, new[] { typeof(SettingsWorkType1), typeof(SettingsWorkType2), typeof(SettingsWorkType3) }, (t, i) => t.worktype = i);
             Label("SRL FAD Label", srl, typeof(SettingsFAD));
-            ToggleGroup srlFadGroup = Make<ToggleGroup>("SRL FAD Group", srl);
-            Type[] srlFadLabels = { typeof(SettingsFAD1), typeof(SettingsFAD2), typeof(SettingsFAD3) };
-            for (int i = 0; i < 3; i++) {
-                MakeToggle("SRL FAD " + (i + 1), srl, srlFadGroup, srlFadLabels[i], typeof(SetSRLFAD), typeof(CheckButton)).GetComponent<SetSRLFAD>().srlfad = i;
-            }
+            Choices<SetSRLFAD>("SRL FAD", srl, new[] { typeof(SettingsFAD1), typeof(SettingsFAD2), typeof(SettingsFAD3) }, (t, i) => t.srlfad = i);
             Label("SRL FAD 4 Label", srl, typeof(SettingsFAD4));
             MakeToggle("SRL Recommended", srl, null, typeof(SettingsRecommended), typeof(GlobalSRLRecommended));
             FallClearanceBox("SRL Fall Clearance Box", srl, typeof(GlobalSRLFallClearanceBox), typeof(GlobalSRLFallClearanceValue));

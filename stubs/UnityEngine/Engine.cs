@@ -279,7 +279,7 @@ namespace UnityEngine
         /// <summary>Destroys every object not kept across loads, then builds the level and wakes it.</summary>
         public static void LoadLevel(string name)
         {
-            foreach (GameObject g in Live().Where(g => g.transform.parent == null && !g.transform.gameObject.keep)) DestroyNow(g);
+            foreach (GameObject g in Live().Where(g => g.transform.parent == null && !g.keep)) DestroyNow(g);
             loading = true;
             try {
                 LevelLoader?.Invoke(name);

@@ -102,8 +102,6 @@ namespace UnityEngine
 
         public static float Abs(float f) { return Math.Abs(f); }
 
-        public static int Abs(int value) { return Math.Abs(value); }
-
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
@@ -207,7 +205,7 @@ namespace UnityEngine
             if (!File.Exists(file)) return null;
             // A PNG gives its width and height as big-endian integers at bytes 16 and 20.
             byte[] png = File.ReadAllBytes(file);
-            Texture2D texture = new Texture2D(png[18] << 8 | png[19], png[22] << 8 | png[23], TextureFormat.ARGB32, false) { name = path };
+            Texture2D texture = new Texture2D(png[18] << 8 | png[19], png[22] << 8 | png[23], TextureFormat.ARGB32, false);
             Object asset = typeof(T) == typeof(Sprite) ? texture.ToSpriteAsset() : texture;
             asset.name = path;
             return asset as T;

@@ -8,18 +8,7 @@ using UnityEngine.Events;
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
-
     public delegate void UnityAction<T0>(T0 arg0);
-
-    public class UnityEvent
-    {
-        readonly List<UnityAction> calls = new List<UnityAction>();
-
-        public void AddListener(UnityAction call) { calls.Add(call); }
-
-        public void Invoke() { foreach (UnityAction call in calls.ToList()) call(); }
-    }
 
     public class UnityEvent<T0>
     {
@@ -45,10 +34,7 @@ namespace UnityEngine.EventSystems
         void OnPointerUp(PointerEventData eventData);
     }
 
-    public class PointerEventData
-    {
-        public Vector2 position;
-    }
+    public class PointerEventData { }
 }
 
 namespace UnityEngine.SceneManagement
@@ -101,10 +87,7 @@ namespace UnityEngine.UI
         public bool IsInteractable() { return interactable; }
     }
 
-    public class Button : Selectable
-    {
-        public readonly UnityEvent onClick = new UnityEvent();
-    }
+    public class Button : Selectable { }
 
     public class ToggleGroup : MonoBehaviour
     {
