@@ -83,7 +83,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Disclaimer_RejectQuitsAndTheOlderHomeWindowRemembersYes()
+        public void Disclaimer_RejectQuitsAndTheOlderHomeWindowRemembersYesAndQuits()
         {
             using (App app = new App()) {
                 app.Do("tap Region English", "tap Reject Button");
@@ -99,6 +99,8 @@ namespace FallClearance.Tests
                 Assert.False(App.Shown("Legal Text"));
                 app.Do("tap SRL Button Control");
                 Assert.True(App.Shown("4. Work Type"));
+                app.Do("tap Home Button Control", "tap Quit Button Control");
+                Assert.True(Engine.QuitRequested);
             }
         }
 
