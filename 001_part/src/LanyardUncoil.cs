@@ -11,7 +11,8 @@ public class LanyardUncoil : MonoBehaviour
             // When falling, have rope uncoil when reaching first peak velocity
             float vel = g.man.rigidbody.velocity.magnitude;
             // A drop in speed marks the first velocity peak. nofad makes the extension happen only
-            // once per fall, by the stretch interpolated from lanyardlength times lanyardfadvalues[lanyardfad] / 12.
+            // once per fall, by the stretch interpolated from lanyardlength times
+            // lanyardfadvalues[lanyardfad] / 12.
             if ((vel < g.lastvel) && g.nofad) {
                 g.nofad = false;
                 g.ur.ExtendRope (UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, Mathf.Lerp (g.minstretch, g.maxstretch, (float)g.lanyardlength) * (float)g.lanyardfadvalues[g.lanyardfad] / 12f); 

@@ -14,8 +14,8 @@ void Awake(){
 }
 
 /// <summary>
-/// Each radio closes its popup first. Radio1-3 set srlfad to index 0, 1 or 2 (24, 39 or 54 in), and Radio4-6 set
-/// worktype to 0-2.
+/// Each radio closes its popup first. Radio1-3 set the srlfad index to 0, 1 or 2 (24, 39 or 54
+/// in), and Radio4-6 set worktype to 0-2.
 /// </summary>
 void OnClick() {
 	a = Singleton<Global>.Instance;
