@@ -150,16 +150,7 @@ namespace FallClearance.Host
             MakeToggle("SRL Recommended", srl, null, typeof(SettingsRecommended), typeof(GlobalSRLRecommended));
             FallClearanceBox("SRL Fall Clearance Box", srl, typeof(GlobalSRLFallClearanceBox), typeof(GlobalSRLFallClearanceValue));
 
-            Transform results = Make("RESULTS", calculator, typeof(RectTransform), typeof(ResultsHeight)).transform;
-            Label("Results Title", results, typeof(ResultsPleaseNote));
-            ResultsHeight resultsHeight = results.GetComponent<ResultsHeight>();
-            resultsHeight.line1 = Make("Results1 Label", results, typeof(RectTransform), typeof(Text));
-            Make("Results1 Value", results, typeof(Text));
-            resultsHeight.line2 = Make("Results2 Label", results, typeof(RectTransform), typeof(Text));
-            Make("Results2 Value", results, typeof(Text));
-            resultsHeight.line3 = Make("Results Note", results, typeof(RectTransform));
-            foreach (GameObject line in new[] { resultsHeight.line1, resultsHeight.line2, resultsHeight.line3 }) ((RectTransform)line.transform).sizeDelta = new Vector2(300f, 24f);
-            WarningTexts(calculator);
+            ResultTexts(calculator);
 
             Label("Calculate Text", Make("Calculate Button", calculator, typeof(Button), typeof(Image)).transform, typeof(ButtonCalculate));
             Label("Email Text", Make("Email Button", calculator, typeof(Button), typeof(Image)).transform, typeof(ButtonEmail));
@@ -242,9 +233,18 @@ namespace FallClearance.Host
             Label("Fall Clearance Box Value", t, value);
         }
 
-        /// <summary>The warning box and texts that StartupScreen registers in Global.</summary>
-        static void WarningTexts(Transform parent)
+        /// <summary>The result lines and the warning box and texts that StartupScreen registers in Global.</summary>
+        static void ResultTexts(Transform parent)
         {
+            Transform results = Make("RESULTS", parent, typeof(RectTransform), typeof(ResultsHeight)).transform;
+            Label("Results Title", results, typeof(ResultsPleaseNote));
+            ResultsHeight resultsHeight = results.GetComponent<ResultsHeight>();
+            resultsHeight.line1 = Make("Results1 Label", results, typeof(RectTransform), typeof(Text));
+            Make("Results1 Value", results, typeof(Text));
+            resultsHeight.line2 = Make("Results2 Label", results, typeof(RectTransform), typeof(Text));
+            Make("Results2 Value", results, typeof(Text));
+            resultsHeight.line3 = Make("Results Note", results, typeof(RectTransform));
+            foreach (GameObject line in new[] { resultsHeight.line1, resultsHeight.line2, resultsHeight.line3 }) ((RectTransform)line.transform).sizeDelta = new Vector2(300f, 24f);
             Transform box = Make("WARNINGS", parent, typeof(RectTransform), typeof(Outline), typeof(WarningHeight)).transform;
             WarningHeight height = box.GetComponent<WarningHeight>();
             height.line1 = Make("WARNING TITLE", box, typeof(RectTransform), typeof(Text));
@@ -290,6 +290,9 @@ namespace FallClearance.Host
                 MakeToggle("Lanyard Recommended", targets, null, null, typeof(GlobalLanyardRecommended));
                 MakeToggle("SRL Recommended", targets, null, null, typeof(GlobalSRLRecommended));
                 Make("Home Button Control", targets, typeof(LanyardGoHome));
+                ResultTexts(targets);
+                // Its Awake registers the result and warning texts; disabled, it opens no screen.
+                Make<StartupScreen>("Startup", targets).enabled = false;
             }
             return man;
         }
