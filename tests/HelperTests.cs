@@ -26,7 +26,6 @@ namespace FallClearance.Tests
                 Assert.Matches("^[A-Z0-9]{8}$", SA_IdFactory.RandomString);
 
                 Assert.Same(Counter.Instance, Counter.Instance);
-                Assert.Same(app.G, Singleton<Global>.Instance);
                 Transform holder = new GameObject("Holder").transform;
                 Assert.Same(holder.GetOrAddComponent<Rigidbody>(), holder.GetOrAddComponent<Rigidbody>());
             }

@@ -87,7 +87,14 @@ namespace FallClearance.Tests
                 app.Do("tap Fall Button Control", "speed Man 4", "speed Man 1");
                 float stretch = Mathf.Lerp(app.G.minstretch, app.G.maxstretch, (float)app.G.lanyardlength) * 48f / 12f;
                 Assert.Equal(before + stretch, app.G.ur.m_fCurrentExtension, 4);
-                Assert.False(app.G.man.transform.Find("Head").rigidbody.isKinematic);
+                Rigidbody head = app.G.man.transform.Find("Head").rigidbody;
+                Assert.False(head.isKinematic);
+                Assert.Equal(2f, head.angularDrag);
+                Vector3 dring = GameObject.Find("D_Ring").transform.position;
+                Assert.Equal(new Vector3(dring.x, dring.y, -10f), App.Get<LineRenderer>("Rod").positions[1]);
+                GameObject.Find("Rope Start").transform.localPosition = new Vector3(3f, 3f, 3f);
+                app.Do("run 1");
+                Assert.Equal(new Vector3(0f, 0f, 3f), GameObject.Find("Rope Start").transform.localPosition);
             }
         }
     }

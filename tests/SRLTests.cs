@@ -84,6 +84,9 @@ namespace FallClearance.Tests
                 Assert.Equal(2, app.G.worktype);
                 Assert.False(App.Shown("Radio4"));
                 Assert.False(App.Logged("Exception"));
+                Assert.True(App.Shown("Splash"));
+                app.Do("run 500");
+                Assert.False(App.Shown("Splash"));
             }
         }
     }
