@@ -150,7 +150,7 @@ namespace UnityEngine
     }
 
     /// <summary>Kept as JSON in the file that the PLAYERPREFS_FILE environment variable names, written
-    /// on each change; without it the values last only while the process runs.</summary>
+    /// when a value changes; without it the values last only while the process runs.</summary>
     public static class PlayerPrefs
     {
         public const string FileVariable = "PLAYERPREFS_FILE";
@@ -177,7 +177,9 @@ namespace UnityEngine
 
         static void Set(string key, char type, string value)
         {
-            Values[key] = type + ":" + value;
+            string stored = type + ":" + value;
+            if (Values.TryGetValue(key, out string before) && before == stored) return;
+            values[key] = stored;
             if (loadedFrom != string.Empty) File.WriteAllText(loadedFrom, JsonSerializer.Serialize(values));
         }
 
