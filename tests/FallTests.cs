@@ -8,9 +8,8 @@ namespace FallClearance.Tests
         [Fact]
         public void Job7_CalculateStartsTheFallStretchesTheRopeOnceAndResets()
         {
-            using (App app = new App()) {
-                app.OpenCalculator("Lanyard");
-                app.Do("slide Lanyard Connection Height 0.5", "slide Lanyard Length 0.3333", "tap Lanyard FAD 2", "tap Calculate Button");
+            using (App app = LanyardTests.Lanyard()) {
+                app.Do("tap Calculate Button");
                 Assert.Equal("Reset", App.Text("Calculate Text"));
                 Assert.Equal("Height to Back D-Ring:", App.Text("Results1 Label"));
                 Assert.Equal("5 ft", App.Text("Results1 Value"));

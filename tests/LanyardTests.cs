@@ -7,7 +7,7 @@ namespace FallClearance.Tests
     public class LanyardTests
     {
         /// <summary>Steps 1 to 3 of the lanyard calculator: 11 ft connection, 6 ft lanyard, 48 in elongation.</summary>
-        static App Lanyard()
+        internal static App Lanyard()
         {
             App app = new App();
             app.OpenCalculator("Lanyard");
