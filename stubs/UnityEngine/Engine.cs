@@ -56,8 +56,6 @@ namespace UnityEngine
             foreach (Type t in componentTypes.Where(t => !typeof(Transform).IsAssignableFrom(t))) AddComponent(t);
         }
 
-        public bool activeSelf { get { return active; } }
-
         public bool activeInHierarchy { get { return !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
@@ -198,7 +196,7 @@ namespace UnityEngine
                 Debug.LogException(e);
                 return;
             }
-            (routine.Current is WaitForEndOfFrame ? Engine.endOfFrame : Engine.nextFrame).Add(this);
+            Engine.endOfFrame.Add(this);
         }
     }
 
@@ -257,7 +255,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Tuple<MonoBehaviour, string, float>> invokes = new List<Tuple<MonoBehaviour, string, float>>();
-        internal static readonly List<Coroutine> endOfFrame = new List<Coroutine>(), nextFrame = new List<Coroutine>();
+        internal static readonly List<Coroutine> endOfFrame = new List<Coroutine>();
         static readonly List<Component> toAwake = new List<Component>();
         static readonly HashSet<Component> awake = new HashSet<Component>(), started = new HashSet<Component>();
         static readonly List<Object> toDestroy = new List<Object>();
@@ -289,7 +287,7 @@ namespace UnityEngine
             FlushAwake();
         }
 
-        /// <summary>One frame: Start, Update, coroutines, due Invokes, LateUpdate, end-of-frame
+        /// <summary>One frame: Start, Update, due Invokes, LateUpdate, end-of-frame
         /// coroutines, destroys, then a requested level load or quit.</summary>
         public static void RunFrame(float deltaTime = 0.02f)
         {
@@ -302,7 +300,6 @@ namespace UnityEngine
             foreach (MonoBehaviour m in Running()) {
                 if (started.Contains(m)) Call(m, "Update");
             }
-            Resume(nextFrame);
             foreach (Tuple<MonoBehaviour, string, float> i in invokes.Where(i => i.Item3 <= Time.time + 0.0001f).ToList()) {
                 invokes.Remove(i);
                 if (!i.Item1.gameObject.destroyed) Call(i.Item1, i.Item2);
@@ -310,7 +307,9 @@ namespace UnityEngine
             foreach (MonoBehaviour m in Running()) {
                 if (started.Contains(m)) Call(m, "LateUpdate");
             }
-            Resume(endOfFrame);
+            List<Coroutine> waiting = endOfFrame.ToList();
+            endOfFrame.Clear();
+            foreach (Coroutine c in waiting) c.Step();
             foreach (Object o in toDestroy.ToList()) Destroy(o, true);
             toDestroy.Clear();
             if (pendingLevel != null) {
@@ -327,18 +326,11 @@ namespace UnityEngine
         /// <summary>Drops every object, pending call and setting of the loop, for a fresh start.</summary>
         public static void Reset()
         {
-            objects.Clear(); invokes.Clear(); endOfFrame.Clear(); nextFrame.Clear();
+            objects.Clear(); invokes.Clear(); endOfFrame.Clear();
             toAwake.Clear(); awake.Clear(); started.Clear(); toDestroy.Clear(); Log.Clear();
             pendingLevel = null;
             QuitRequested = quitSent = false;
             Time.time = 0f;
-        }
-
-        static void Resume(List<Coroutine> list)
-        {
-            List<Coroutine> due = list.ToList();
-            list.Clear();
-            foreach (Coroutine c in due) c.Step();
         }
 
         static List<MonoBehaviour> Running()
