@@ -47,7 +47,7 @@ namespace FallClearance.Tests
                 Assert.StartsWith("WARNING: This configuration has a Work Radius GREATER THAN 12-FEET", warnings[1]);
 
                 app.Do("slide SRL Work Radius 0", "slide SRL Connection Height 0", "tap Calculate Button");
-                Assert.StartsWith("WARNING: This calculator can only make fall clearance recommendations", App.Text("WARNING TEXT").Trim());
+                Assert.StartsWith("WARNING: This calculator can only make fall clearance recommendations", App.Text("WARNING TEXT"));
                 app.Do("tap Work Type 3", "tap Calculate Button");
                 Assert.True(app.G.recommended);
             }

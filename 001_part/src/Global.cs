@@ -694,12 +694,12 @@ public class Global : Singleton<Global> {
 					output += lines	;
 				}
 				if (radius != string.Empty) {
-					if (recommended == false) output += "\n\n";
+					if (output != string.Empty) output += "\n\n";
 					output += radius	;
 					
 				}
 				if (height != string.Empty) {
-					if (recommended == false) output += "\n\n";
+					if (output != string.Empty) output += "\n\n";
 					output += height	;
 					
 				}
