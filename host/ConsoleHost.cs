@@ -18,6 +18,8 @@ namespace FallClearance.Host
     public class ConsoleHost
     {
         public const float FrameTime = 0.02f;
+        /// <summary>The frames of the short pause before a user's next action, 0.2 s.</summary>
+        public const int Pause = 10;
 
         public const string Help =
             "actions, one a line:\n" +
@@ -47,7 +49,7 @@ namespace FallClearance.Host
             Engine.UrlOpener = url => output.WriteLine("open " + url);
             Engine.LogSink = WriteLog;
             Engine.LoadLevel(Scenes.Main);
-            Run(10);
+            Run(Pause);
             Print(true);
         }
 
@@ -56,12 +58,14 @@ namespace FallClearance.Host
             for (int i = 0; i < frames && !Engine.QuitRequested; i++) Engine.RunFrame(FrameTime);
         }
 
-        /// <summary>Carries out one typed action, runs a frame and prints what changed; false once the app has ended.</summary>
+        /// <summary>Carries out one typed action, runs the frames of a short pause (or those that "run"
+        /// asks for) and prints what changed; false once the app has ended.</summary>
         public bool Do(string line)
         {
             string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || words[0].StartsWith("#")) return true;
             logged.Clear();
+            int frames = Pause;
             try {
                 switch (words[0]) {
                 case "tap": Tap(words); break;
@@ -70,7 +74,7 @@ namespace FallClearance.Host
                 case "speed": Body(Name(words, 1)).velocity = new Vector3(0f, -Number(words, 1), 0f); break;
                 case "anim": Animate(words); break;
                 case "screen": Screen.SetResolution((int)Number(words, 2), (int)Number(words, 1), false); break;
-                case "run": Run((int)Number(words, 1) - 1); break;
+                case "run": frames = (int)Number(words, 1); break;
                 case "show": Print(true); return true;
                 case "end": return false;
                 case "help": output.WriteLine(Help); return true;
@@ -80,9 +84,7 @@ namespace FallClearance.Host
                 output.WriteLine(e.Message);
                 return true;
             }
-            string scene = Scenes.Current;
-            Run(1);
-            if (Scenes.Current != scene) Run(1);
+            Run(frames);
             Print(false);
             if (Engine.QuitRequested) output.WriteLine("the app has quit");
             return !Engine.QuitRequested;
@@ -220,9 +222,16 @@ namespace FallClearance.Host
                 if (g.name.Contains("I-Beam") || g.name.Contains(" Bar") || g.name == "5. Fall Clearance") view["at " + name] = g.transform.localPosition + " height " + Number(g.transform.localScale.y);
                 if (g.GetComponent<LineRenderer>() != null) view["line " + name] = g.GetComponent<LineRenderer>().positions[0] + " to " + g.GetComponent<LineRenderer>().positions[1];
                 if (g.GetComponent<PositionPanel>() != null) view["panel " + name] = "at " + g.transform.localPosition;
+                if (g.GetComponent<Resize>() != null) view["scale"] = Number(Global.Instance.retina);
+                if (g.GetComponent<RetinaTextFontSize>() != null) view["font " + name] = text.fontSize.ToString(CultureInfo.InvariantCulture);
+                if (g.GetComponent<RetinaPreferredHeight>() != null) view["height " + name] = Number(g.GetComponent<LayoutElement>().preferredHeight);
+                if (g.GetComponent<CameraViewport>() != null) view["viewport " + name] = g.GetComponent<Camera>().rect.ToString();
+                if (g.GetComponent<WarningHeight>() != null || g.GetComponent<ResultsHeight>() != null) view["height " + name] = Number(g.GetComponent<RectTransform>().sizeDelta.y);
                 Animator animator = g.GetComponent<Animator>();
                 if (animator != null) view["animator"] = "state '" + animator.state + "', triggers " + string.Join(" ", animator.triggers) + ", bools " + string.Join(" ", animator.bools.Select(b => b.Key + "=" + b.Value));
             }
+            GameObject background = (UnityEngine.Object.FindObjectOfType(typeof(Global)) as Global)?.collagebackground;
+            if (background != null && live.Contains(background)) view["background"] = background.activeInHierarchy ? "shown" : "hidden";
             return view;
         }
 

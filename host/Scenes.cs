@@ -99,7 +99,6 @@ namespace FallClearance.Host
             Make<LayoutElement>("Header", canvas, typeof(RetinaPreferredHeight)).preferredHeight = 88f;
             RectTransform bar = (RectTransform)Make("Title Bar", canvas, typeof(RectTransform), typeof(RetinaRectSize), typeof(RectTransformDebug)).transform;
             bar.sizeDelta = new Vector2(640f, 88f);
-            bar.offsetMax = new Vector2(0f, 88f);
             Make("BACKGROUND", canvas);
             Make("WHITE SCREEN", canvas);
             Make("Startup", canvas, typeof(StartupScreen));

@@ -17,8 +17,8 @@ namespace FallClearance.Tests
                 Assert.Equal("18 ft", App.Text("Fall Clearance Box Value"));
                 Assert.False(app.G.man.rigidbody.isKinematic);
                 foreach (Transform segment in app.G.rope.transform) Assert.Equal(1f, segment.rigidbody.drag);
-                app.Do("run 5");
                 Assert.True(App.Logged("ec=calculate ea=Lanyard el=Recommended; Connection Height: 11 ft; Lanyard Length: 6 ft; "));
+                Assert.True(App.Logged("Required Fall Clearance: 18 ft; Height to Back D-Ring: 5 ft"));
 
                 float before = app.G.ur.m_fCurrentExtension;
                 app.Do("speed Man 4", "speed Man 1");

@@ -53,11 +53,10 @@ namespace FallClearance.Tests
                 app.OpenCalculator("SRL");
                 app.Do("screen 1280 960");
                 Assert.Equal(2f, app.G.retina);
-                Assert.Equal(28, App.Get<Text>("SCREEN TITLE").fontSize);
+                Assert.Contains("font SCREEN TITLE: 28", app.Output.ToString());
                 Assert.Equal(176f, App.Get<LayoutElement>("Header").minHeight);
-                Assert.Equal(176f, App.Get<RectTransform>("Title Bar").offsetMax.y);
                 Assert.Equal(492f * 2f / 960f, App.Get<Camera>("Lanyard Camera").rect.height, 4);
-                Assert.True(App.Logged("Title Bar anchoredPosition"));
+                Assert.True(App.Logged("Title Bar anchoredPosition = (0.0, 0.0), rect = (x:-640.00, y:-88.00, width:1280.00, height:176.00)"));
                 Assert.True(App.Get<Renderer>("Grid Lines/Top").enabled);
                 Assert.False(App.Get<Renderer>("Grid Lines Metric/Top").enabled);
                 Assert.Equal(36f + 20f + App.Get<Text>("WARNING TEXT").preferredHeight, App.Get<RectTransform>("WARNINGS").sizeDelta.y);

@@ -243,9 +243,27 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 
+    /// <summary>Anchors collapsed to one point and the pivot at the centre: the offsets are the
+    /// rect's edges around anchoredPosition, and setting one moves that edge only.</summary>
     public class RectTransform : Transform
     {
-        public Vector2 anchoredPosition, sizeDelta, offsetMin, offsetMax;
+        public Vector2 anchoredPosition, sizeDelta;
+
+        public Vector2 offsetMin {
+            get { return new Vector2(anchoredPosition.x - sizeDelta.x / 2f, anchoredPosition.y - sizeDelta.y / 2f); }
+            set { SetEdges(value, offsetMax); }
+        }
+
+        public Vector2 offsetMax {
+            get { return new Vector2(anchoredPosition.x + sizeDelta.x / 2f, anchoredPosition.y + sizeDelta.y / 2f); }
+            set { SetEdges(offsetMin, value); }
+        }
+
+        void SetEdges(Vector2 min, Vector2 max)
+        {
+            sizeDelta = new Vector2(max.x - min.x, max.y - min.y);
+            anchoredPosition = new Vector2((min.x + max.x) / 2f, (min.y + max.y) / 2f);
+        }
 
         public Rect rect { get { return new Rect(-sizeDelta.x / 2f, -sizeDelta.y / 2f, sizeDelta.x, sizeDelta.y); } }
     }
