@@ -200,13 +200,14 @@ namespace FallClearance.Host
             Dictionary<string, string> view = new Dictionary<string, string> { ["scene"] = Scenes.Current };
             List<GameObject> live = Engine.Live();
             List<GameObject> active = live.Where(g => g.activeInHierarchy).ToList();
+            Global global = UnityEngine.Object.FindObjectOfType(typeof(Global)) as Global;
             string screen = string.Join(", ", active.Where(g => g.name.EndsWith("SCREEN") && g.name != "WHITE SCREEN" && g.transform.parent?.name == "Canvas"
                 || g.name.EndsWith("SUBSCREEN")).Select(g => g.name));
             if (screen.Length > 0) view["screen"] = screen;
             foreach (GameObject g in active.Where(g => !Poses.Contains(g.transform.root.name))) {
                 string name = live.Count(o => o.name == g.name) > 1 && g.transform.parent != null ? g.transform.parent.name + "/" + g.name : g.name;
                 Text text = g.GetComponent<Text>();
-                if (text != null && text.text.Length > 0) view["text " + name] = text.text.Replace("\n", "\\n") + Style(text);
+                if (text != null && text.text.Length > 0) view["text " + name] = text.text.Replace("\n", "\\n") + Style(text, global);
                 Selectable control = g.GetComponent<Selectable>();
                 string locked = control != null && !control.interactable ? " (locked)" : "";
                 if (control is Toggle toggle) view["toggle " + name] = (toggle.isOn ? "on" : "off") + locked;
@@ -222,7 +223,7 @@ namespace FallClearance.Host
                 if (g.name.Contains("I-Beam") || g.name.Contains(" Bar") || g.name == "5. Fall Clearance") view["at " + name] = g.transform.localPosition + " height " + Number(g.transform.localScale.y);
                 if (g.GetComponent<LineRenderer>() != null) view["line " + name] = g.GetComponent<LineRenderer>().positions[0] + " to " + g.GetComponent<LineRenderer>().positions[1];
                 if (g.GetComponent<PositionPanel>() != null) view["panel " + name] = "at " + g.transform.localPosition;
-                if (g.GetComponent<Resize>() != null) view["scale"] = Number(Global.Instance.retina);
+                if (g.GetComponent<Resize>() != null) view["scale"] = Number(global.retina);
                 if (g.GetComponent<RetinaTextFontSize>() != null) view["font " + name] = text.fontSize.ToString(CultureInfo.InvariantCulture);
                 if (g.GetComponent<RetinaPreferredHeight>() != null) view["height " + name] = Number(g.GetComponent<LayoutElement>().preferredHeight);
                 if (g.GetComponent<CameraViewport>() != null) view["viewport " + name] = g.GetComponent<Camera>().rect.ToString();
@@ -230,7 +231,7 @@ namespace FallClearance.Host
                 Animator animator = g.GetComponent<Animator>();
                 if (animator != null) view["animator"] = "state '" + animator.state + "', triggers " + string.Join(" ", animator.triggers) + ", bools " + string.Join(" ", animator.bools.Select(b => b.Key + "=" + b.Value));
             }
-            GameObject background = (UnityEngine.Object.FindObjectOfType(typeof(Global)) as Global)?.collagebackground;
+            GameObject background = global?.collagebackground;
             if (background != null && live.Contains(background)) view["background"] = background.activeInHierarchy ? "shown" : "hidden";
             return view;
         }
@@ -243,9 +244,8 @@ namespace FallClearance.Host
         }
 
         /// <summary>A text's colour by the name Global gives it, and bold, where it is not plain white.</summary>
-        static string Style(Text text)
+        static string Style(Text text, Global g)
         {
-            Global g = UnityEngine.Object.FindObjectOfType(typeof(Global)) as Global;
             FieldInfo colour = g == null ? null : typeof(Global).GetFields().FirstOrDefault(f => f.FieldType == typeof(UnityEngine.Color)
                 && (UnityEngine.Color)f.GetValue(g) == text.color && f.Name != "millerlightgrey" && f.Name != "millerwhite");
             string style = (colour == null ? "" : colour.Name) + (text.fontStyle == FontStyle.Bold ? " bold" : "");
