@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 
 namespace FallClearance.Example
@@ -15,10 +14,7 @@ namespace FallClearance.Example
     {
         public static int Main()
         {
-            if (Environment.GetEnvironmentVariable(PlayerPrefs.FileVariable) == null) {
-                string home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
-                Environment.SetEnvironmentVariable(PlayerPrefs.FileVariable, Path.Combine(home, ".fallclearance-playerprefs.json"));
-            }
+            FallClearance.Host.Program.UseDefaultPlayerPrefsFile();
 
             SA_ScreenShotMaker.Instance.OnScreenshotReady = texture => {
                 Console.WriteLine("screenshot: " + texture.width + " x " + texture.height);

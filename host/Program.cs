@@ -12,10 +12,7 @@ namespace FallClearance.Host
     {
         public static int Main()
         {
-            if (Environment.GetEnvironmentVariable(PlayerPrefs.FileVariable) == null) {
-                string home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
-                Environment.SetEnvironmentVariable(PlayerPrefs.FileVariable, Path.Combine(home, ".fallclearance-playerprefs.json"));
-            }
+            UseDefaultPlayerPrefsFile();
             ConsoleHost host = new ConsoleHost(Console.Out);
             host.Start();
             Console.WriteLine("type help for the actions");
@@ -25,6 +22,15 @@ namespace FallClearance.Host
                 if (!host.Do(line)) break;
             }
             return 0;
+        }
+
+        /// <summary>PlayerPrefs are kept in the file that PLAYERPREFS_FILE names, by default in the home folder.</summary>
+        public static void UseDefaultPlayerPrefsFile()
+        {
+            if (Environment.GetEnvironmentVariable(PlayerPrefs.FileVariable) == null) {
+                string home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+                Environment.SetEnvironmentVariable(PlayerPrefs.FileVariable, Path.Combine(home, ".fallclearance-playerprefs.json"));
+            }
         }
     }
 }
