@@ -46,6 +46,8 @@ namespace FallClearance.Tests
                 Assert.Equal("WARNING", App.Text("WARNING TITLE"));
                 Assert.StartsWith("Free fall distance is greater than 6-feet.", App.Text("WARNING TEXT"));
                 Assert.Equal("24 ft", App.Text("Fall Clearance Box Value"));
+                app.Do("tap Calculate Button", "tap Settings Region French", "tap Calculate Button");
+                Assert.EndsWith("Si possible, diminuez la longueur de la longe ou augmentez la hauteur de raccordement.", App.Text("WARNING TEXT"));
 
                 app.Do("tap Lanyard Recommended");
                 Assert.False(App.Shown("Fall Clearance Box"));

@@ -77,8 +77,10 @@ namespace FallClearance.Tests
         public void OlderSRLScene_RadiosSetArrestDistanceAndWorkTypeIndexes()
         {
             using (App app = new App()) {
-                app.Do("tap Home Button Control", "tap SRL Button Control", "tap 3. FAD", "tap Radio2");
+                app.Do("tap Home Button Control", "tap SRL Button Control", "speed Man 5", "tap 3. FAD", "tap Radio2");
                 Assert.Equal(1, app.G.srlfad);
+                // The redraw resets the worker, still from a fall's speed, to its speed at the start.
+                Assert.Equal(0f, app.G.man.rigidbody.velocity.magnitude);
                 Assert.Equal(39f / 12f, GameObject.Find("3. FAD Bar").transform.localScale.y);
                 app.Do("tap 4. Work Type", "tap Radio6");
                 Assert.Equal(2, app.G.worktype);

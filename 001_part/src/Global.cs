@@ -252,7 +252,7 @@ public class Global : Singleton<Global> {
 	public string[] dringheightlabel = new string[] { "Height to Back D-Ring:", "Height to Back D-Ring:", "Hauteur de l’anneau d'amarrage:", "Altura hasta la argolla 'D' posterior:" };
 
 	
-	public string[] swingfalllabel = new string[] { "Swing Fall:", "Swing Fall:", "Hauteur de l'anneau d'amarrage", "Caídas Columpiadas:" };
+	public string[] swingfalllabel = new string[] { "Swing Fall:", "Swing Fall:", "Chute pendulaire:", "Caídas Columpiadas:" };
 	public string[] safetyfactorlabel = new string[] { "Safety Factor:", "Safety Factor:", "Facteur de sécurité:", "Factor de Seguridad:" };
 	public string[] fallclearancelabel = new string[] { "Required Fall Clearance:",  "Required Fall Clearance:", "Zone de dégagement:",  "Distancia Necesario de Caída Segura:" };
 	
@@ -847,7 +847,7 @@ public class Global : Singleton<Global> {
 				output += WarningValue(length);
 				
 				
-				output += " metros es demasiado corta para una altura de conexión de ";
+				output += " es demasiado corta para una altura de conexión de ";
 				output += WarningValue(height);
 				output += " .";
 			
@@ -877,7 +877,7 @@ public class Global : Singleton<Global> {
 				
 				break;	
 			case 2:
-				fad += "La distance en chute libre est supérieure à 1,8 m. Si possible, augmentez la longueur de la longe ou diminuez la hauteur de raccordement.";
+				fad += "La distance en chute libre est supérieure à 1,8 m. Si possible, diminuez la longueur de la longe ou augmentez la hauteur de raccordement.";
 				bigwarning = "La distance en chute libre est supérieure à 1,8 m.";
 				
 				break;	

@@ -55,7 +55,7 @@ public class RegionSelection : MonoBehaviour
 			case 3:
 				region = region4; 
 				label = region4.GetComponentInChildren <Text> (); 
-				settingslabel = settingsregion3.GetComponentInChildren <Text>(); 
+				settingslabel = settingsregion4.GetComponentInChildren <Text>(); 
 				break;
 			}
 		}

@@ -5,6 +5,9 @@ using System.Linq;
 public class SA_IdFactory {
 
 	private const string PP_ID_KEY = "SA_IdFactory_Key";
+	// One generator for every read: a new one each read takes its seed from the clock, so two quick
+	// reads would give the same string.
+	private static System.Random random = new System.Random();
 
 
 	/// <summary>
@@ -34,7 +37,6 @@ public class SA_IdFactory {
 	public static string RandomString {
 		get {
 			string _chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
-			System.Random random = new System.Random();
 			string randomString = new string(Enumerable.Repeat(_chars, 8)
 				.Select(s => s[random.Next(s.Length)]).ToArray());
 

@@ -6,7 +6,7 @@ private Vector3 startposition;
 private	Quaternion startrotation;
 private	Vector3 startscale;
 private	bool startkinematic;
-Rigidbody startrigid;
+Vector3 startvelocity, startangularvelocity, startinertia;
 
 /// <summary>
 /// Stores the starting pose so ResetSRL can put it back. SRLRope reaches ResetSRL through
@@ -17,7 +17,9 @@ void Start () {
 		startrotation=transform.localRotation; 
 		startscale=transform.localScale;
 		startkinematic=rigidbody.isKinematic;
-		startrigid=rigidbody;
+		startvelocity=rigidbody.velocity;
+		startangularvelocity=rigidbody.angularVelocity;
+		startinertia=rigidbody.inertiaTensor;
 		
 		
 	}
@@ -38,9 +40,9 @@ void Start () {
 		// Kinematic is off while velocity and inertia are written, then set back to the flag saved
 		// at Start.
 		rigidbody.isKinematic=false;
-		rigidbody.velocity = startrigid.velocity;
-		rigidbody.angularVelocity = startrigid.angularVelocity;
-		rigidbody.inertiaTensor = startrigid.inertiaTensor;
+		rigidbody.velocity = startvelocity;
+		rigidbody.angularVelocity = startangularvelocity;
+		rigidbody.inertiaTensor = startinertia;
 		rigidbody.inertiaTensorRotation = Quaternion.identity;
 		rigidbody.isKinematic=startkinematic;
 	
