@@ -5,7 +5,7 @@ using UnityEngine;
 /// only when its value has changed.
 /// </summary>
 public class RopeScript : MonoBehaviour {
-	Global a;
+	Global g;
 	double lastlength=0;
 	double lastheight=0;
 	int lastfad=48;
@@ -19,34 +19,34 @@ public class RopeScript : MonoBehaviour {
 	/// black, and the SRL rope is always black.
 	/// </summary>
 	void Update () {
-		a = Singleton<Global>.Instance;
-		if(a.calctype==0){
-			if (a.lanyardcurrentstep==2){
-				a.ur.RopeMaterial.color=a.millerred;
+		g = Singleton<Global>.Instance;
+		if(g.calctype==0){
+			if (g.lanyardcurrentstep==2){
+				g.ur.RopeMaterial.color=g.millerred;
 			}else{
-				a.ur.RopeMaterial.color=a.millerblack;
+				g.ur.RopeMaterial.color=g.millerblack;
 			}
 
 		}else{ //SRL
-			a.ur.RopeMaterial.color=a.millerblack;
+			g.ur.RopeMaterial.color=g.millerblack;
 		}
 	}
 	void Awake(){
 	}
 	void Start () {
 		
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 		System.DateTime currentTime=new System.DateTime();
 		currentTime=System.DateTime.Now;
-		a.year=currentTime.Year.ToString();
+		g.year=currentTime.Year.ToString();
 		
 	}
 
 
 	public void SetLanyardLength () {
 		
-		a = Singleton<Global>.Instance;
-		double length = a.LanyardSliderLength(a.lanyardlength);
+		g = Singleton<Global>.Instance;
+		double length = g.LanyardSliderLength(g.lanyardlength);
 		
 
 		// Changes of 0.01 or less are ignored, so slider jitter does not rebuild the rope.
@@ -57,7 +57,7 @@ public class RopeScript : MonoBehaviour {
 	
 			// The stretch factor moves from minstretch to maxstretch with the slider's 0..1
 			// position. Example: length 6, stretch 1 to 1.2, slider 0.5 gives 6 * 1.1 = 6.6.
-			a.ur.RopeNodes[0].fLength = (float)(length *  Mathf.Lerp(a.minstretch, a.maxstretch, (float)a.lanyardlength));
+			g.ur.RopeNodes[0].fLength = (float)(length *  Mathf.Lerp(g.minstretch, g.maxstretch, (float)g.lanyardlength));
 			LanyardCamera();
 
 		}
@@ -66,8 +66,8 @@ public class RopeScript : MonoBehaviour {
 
 	public void SetSRLLength () {
 		
-		a = Singleton<Global>.Instance;
-		double length = a.linelength;
+		g = Singleton<Global>.Instance;
+		double length = g.linelength;
 		
 
 		if (Mathf.Abs((float)(length - lastlength)) > .01f) {
@@ -76,7 +76,7 @@ public class RopeScript : MonoBehaviour {
 			
 
 			// Mathf.Lerp clamps its t to 0..1, so any length of 1 or more uses maxstretchsrl.
-			a.ur.RopeNodes[0].fLength = (float)(length * Mathf.Lerp(a.minstretchsrl, a.maxstretchsrl, (float)length));
+			g.ur.RopeNodes[0].fLength = (float)(length * Mathf.Lerp(g.minstretchsrl, g.maxstretchsrl, (float)length));
 
 			SRLCamera();
 
@@ -86,8 +86,8 @@ public class RopeScript : MonoBehaviour {
 
 	public void SetLanyardHeight () {
 
-		a = Singleton<Global>.Instance;
-		double height = a.LanyardSliderHeight(a.lanyardheight);
+		g = Singleton<Global>.Instance;
+		double height = g.LanyardSliderHeight(g.lanyardheight);
 
 		if (Mathf.Abs((float)(height - lastheight)) > .01f) {
 
@@ -101,9 +101,9 @@ public class RopeScript : MonoBehaviour {
 	
 	public void SetLayardFAD(){
 
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 		
-		int fad = a.lanyardfad;
+		int fad = g.lanyardfad;
 
 
 		// lastfad starts at 48, so the first call rebuilds unless fad is 48.
@@ -116,8 +116,8 @@ public class RopeScript : MonoBehaviour {
 	}
 	public void SetLanyardRegion(){
 		
-		a = Singleton<Global>.Instance;
-		int region = a.region;  
+		g = Singleton<Global>.Instance;
+		int region = g.region;  
 
 		if (lastregion != region) {
 			lastregion = region;
@@ -129,20 +129,20 @@ public class RopeScript : MonoBehaviour {
 	
 public void SRLCamera(){
 		
-		a = Singleton<Global>.Instance;
-		a.CalculateSRL();
+		g = Singleton<Global>.Instance;
+		g.CalculateSRL();
 	
-		a.falling=false;
+		g.falling=false;
 	
 	
 	ResetLabels();
 	// Takes off any extension left by the last fall so the next fall starts from the base length.
-	if (a.ur.m_fCurrentExtension !=0)
-		a.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, -a.ur.m_fCurrentExtension);
+	if (g.ur.m_fCurrentExtension !=0)
+		g.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, -g.ur.m_fCurrentExtension);
 	
 		// Clearing these re-arms the one-shot extension in SRLUncoil.
-		a.lastvel=0;
-		a.nofad=true;
+		g.lastvel=0;
+		g.nofad=true;
 	
 	
 		RegenRope();
@@ -152,35 +152,35 @@ public void SRLCamera(){
 
 
 public void LanyardCamera(){
-		a = Singleton<Global>.Instance;
-		a.CalculateLanyard();
+		g = Singleton<Global>.Instance;
+		g.CalculateLanyard();
 	
-		a.falling=false;
+		g.falling=false;
 	
 	
 	
 		ResetLabels();
 	
-		if (a.ur.m_fCurrentExtension !=0)
-			a.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, -a.ur.m_fCurrentExtension);
+		if (g.ur.m_fCurrentExtension !=0)
+			g.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, -g.ur.m_fCurrentExtension);
 	
-		a.lastvel=0;
-		a.nofad=true;
+		g.lastvel=0;
+		g.nofad=true;
 
 	
 		Vector3 position;
 
 	
-		position = a.ibeamtop.transform.localPosition;
+		position = g.ibeamtop.transform.localPosition;
 		// The top beam sits 1.25 above the clearance height.
-		position.y = (float)a.fallclearance+1.25f;
-		a.ibeamtop.transform.localPosition = position;
+		position.y = (float)g.fallclearance+1.25f;
+		g.ibeamtop.transform.localPosition = position;
 
 	
 	
-		position = a.ibeambottom.transform.localPosition;
-		position.y = (float)a.fallclearance - (float)a.LanyardSliderHeight(a.lanyardheight);
-		a.ibeambottom.transform.localPosition = position;
+		position = g.ibeambottom.transform.localPosition;
+		position.y = (float)g.fallclearance - (float)g.LanyardSliderHeight(g.lanyardheight);
+		g.ibeambottom.transform.localPosition = position;
 
 		
 	
@@ -190,9 +190,9 @@ public void LanyardCamera(){
 		// If height is more than length + 5 above, the worker hangs length + 2.25 below clearance,
 		// else 3 above the bottom beam. Example: clearance 18.5, height 12, length 6 gives y
 		// 10.25.
-		if ( (float)a.LanyardSliderHeight(a.lanyardheight)  >  (float) a.LanyardSliderLength(a.lanyardlength)+5) {
+		if ( (float)g.LanyardSliderHeight(g.lanyardheight)  >  (float) g.LanyardSliderLength(g.lanyardlength)+5) {
 
-			position.y = (float)a.fallclearance - (float)a.LanyardSliderLength(a.lanyardlength) - 2.25f ;
+			position.y = (float)g.fallclearance - (float)g.LanyardSliderLength(g.lanyardlength) - 2.25f ;
 
 		} else {
 			position.y += 3f;
@@ -201,11 +201,11 @@ public void LanyardCamera(){
 		
 		position.z = 0.0f;
 	
-		a.man.transform.localPosition = position;
+		g.man.transform.localPosition = position;
 	
 		// Adds the 1.99 extension only when the rope has no extension at that moment.
-		if (a.ur.m_fCurrentExtension == 0)
-			a.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, 1.99f);
+		if (g.ur.m_fCurrentExtension == 0)
+			g.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, 1.99f);
 		RegenRope();
 
 
@@ -213,17 +213,17 @@ public void LanyardCamera(){
 	}
 	
 	public void ResetLabels(){
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
 	}
 
 
 	
 	public void ResetRope() {
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
-		a.nofad=true;
-		a.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, -1 * a.ur.m_fCurrentExtension);
+		g.nofad=true;
+		g.ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, -1 * g.ur.m_fCurrentExtension);
 		RegenRope();
 	}
 	
@@ -231,13 +231,13 @@ public void LanyardCamera(){
 	/// Drag goes on the segments that exist after Regenerate: 10 for the lanyard, 50 for the SRL.
 	/// </summary>
 	public void RegenRope(){
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
-		a.ur.Regenerate(false);
+		g.ur.Regenerate(false);
 		
 
-		foreach (Transform segment in a.rope.transform) {
-			if(a.calctype==0){ //LANYARD
+		foreach (Transform segment in g.rope.transform) {
+			if(g.calctype==0){ //LANYARD
 				segment.rigidbody.drag=10f;
 
 			}else{ //SRL

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class SRLDrag : MonoBehaviour {
-	Global a;
+	Global g;
 	bool firstupdate=true;
 	GameObject rope;
 	SRLRope ropescript;
@@ -24,7 +24,7 @@ void Awake(){
 	}
 	
 	void OnDrag(Vector2 delta) {
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 		float deltaX = delta.x;
 		float deltaY = delta.y;
 		float multiplierNumber = deltaX;
@@ -39,14 +39,14 @@ void Awake(){
 		case "1. Work Radius":
 			// Dragging across a full screen moves the value by 6, so a sixth of the screen covers
 			// 0..1. Example: 160 px on a 640 px screen adds 1.5, which clamps to 1.
-			newradius=(float)a.srlradius + multiplierNumber * 6.0f / screendimension ;
-		a.srlradius=Mathf.Clamp(newradius, 0f, 1f);
+			newradius=(float)g.srlradius + multiplierNumber * 6.0f / screendimension ;
+		g.srlradius=Mathf.Clamp(newradius, 0f, 1f);
 			ropescript.SetSRLRadius();
 			break;
 
 		case "2. Connection Height":
-			newheight=(float)a.srlheight + multiplierNumber * 6.0f / screendimension;
-			a.srlheight=Mathf.Clamp(newheight, 0f, 1f);
+			newheight=(float)g.srlheight + multiplierNumber * 6.0f / screendimension;
+			g.srlheight=Mathf.Clamp(newheight, 0f, 1f);
 			ropescript.SetSRLHeight();
 			break;		
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class SRLFAD : MonoBehaviour {
-	Global a;
+	Global g;
 	GameObject rope;
 	SRLRope ropescript;
 	GameObject FADParent, WTParent;
@@ -18,7 +18,7 @@ void Awake(){
 /// in), and Radio4-6 set worktype to 0-2.
 /// </summary>
 void OnClick() {
-	a = Singleton<Global>.Instance;
+	g = Singleton<Global>.Instance;
 	switch(name) {
 	case "FAD Click Catcher":
 			HideFAD();
@@ -34,32 +34,32 @@ void OnClick() {
 		break;
 	case "Radio1":
 			HideFAD();
-		a.srlfad=0;
+		g.srlfad=0;
 		 ropescript.SetSRLFAD();
 		 break;
 	case "Radio2":
 			HideFAD();
-			a.srlfad=1;
+			g.srlfad=1;
 			ropescript.SetSRLFAD();
 		break;
 	case "Radio3":
 			HideFAD();
-			a.srlfad=2;
+			g.srlfad=2;
 			ropescript.SetSRLFAD();
 		break;	
 	case "Radio4":
 			HideWT();
-			a.worktype=0;
+			g.worktype=0;
 			ropescript.SetSRLWT();
 		break;
 	case "Radio5":
 			HideWT();
-			a.worktype=1;
+			g.worktype=1;
 			ropescript.SetSRLWT();
 		break;
 	case "Radio6":
 			HideWT();
-			a.worktype=2;
+			g.worktype=2;
 			ropescript.SetSRLWT();
 		break;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SRLRope : MonoBehaviour {
 	UltimateRope ur;
-	Global a;
+	Global g;
 	double lastradius=0;
 	double lastheight=0;
 	/// <summary>
@@ -42,18 +42,18 @@ void Awake(){
 	
 	void Start () {
 
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 		System.DateTime currentTime=new System.DateTime();
 		currentTime=System.DateTime.Now;
-		a.year=currentTime.Year.ToString();
+		g.year=currentTime.Year.ToString();
 	}
 
 
 	
 	public void SetSRLRadius () {
 		
-		a = Singleton<Global>.Instance;
-		double radius = a.SRLSliderRadius(a.srlradius);
+		g = Singleton<Global>.Instance;
+		double radius = g.SRLSliderRadius(g.srlradius);
 		
 		// Moves under 0.01 are ignored. lastradius starts at 0, so the first real radius rebuilds.
 		if (Mathf.Abs((float)(radius - lastradius)) > .01f) {
@@ -67,8 +67,8 @@ void Awake(){
 	
 	public void SetSRLHeight () {
 
-		a = Singleton<Global>.Instance;
-		double height = a.SRLSliderHeight(a.srlheight);
+		g = Singleton<Global>.Instance;
+		double height = g.SRLSliderHeight(g.srlheight);
 		
 		if (Mathf.Abs((float)(height - lastheight)) > .01f) {
 			
@@ -81,9 +81,9 @@ void Awake(){
 	
 	public void SetSRLFAD(){
 
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
-		int fad = a.srlfad;
+		int fad = g.srlfad;
 
 
 		if (lastfad != fad) {
@@ -94,9 +94,9 @@ void Awake(){
 		
 	}
 	public void SetSRLWT(){
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
-		int worktype = a.worktype;
+		int worktype = g.worktype;
 		
 		
 		if (lastworktype != worktype) {
@@ -107,9 +107,9 @@ void Awake(){
 		
 	}
 	public void SetSRLRegion(){
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
-		int region = a.region;  
+		int region = g.region;  
 		
 		if (lastregion != region) {
 			lastregion = region;
@@ -120,12 +120,12 @@ void Awake(){
 	}
 	
 public void SRLCamera(){
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
-		a.CalculateSRL();
+		g.CalculateSRL();
 	
-	ur.RopeNodes[0].fLength = (float)(a.linelength * Mathf.Lerp(a.minstretch, a.maxstretch, (float)a.srlheight));
-	ur.RopeNodes[0].fLength = (float)a.linelength;
+	ur.RopeNodes[0].fLength = (float)(g.linelength * Mathf.Lerp(g.minstretch, g.maxstretch, (float)g.srlheight));
+	ur.RopeNodes[0].fLength = (float)g.linelength;
 		
 		Vector3 position;
 	
@@ -134,8 +134,8 @@ public void SRLCamera(){
 	float AA, BB,CC, RR;
 	
 	// Clearance is connection height + swing fall + fad/12 + 3. Example: 6 + 2 + 24/12 + 3 = 13.
-	CC=(float)a.SRLSliderHeight(a.srlheight) + (float)a.swingfall + (float)a.srlfadvalues[a.srlfad]/12.0f +3.0f ;	//clearance
-	RR=(float)a.SRLSliderHeight(a.srlheight)  ;  //connection height
+	CC=(float)g.SRLSliderHeight(g.srlheight) + (float)g.swingfall + (float)g.srlfadvalues[g.srlfad]/12.0f +3.0f ;	//clearance
+	RR=(float)g.SRLSliderHeight(g.srlheight)  ;  //connection height
 	AA=CC;
 
 	// The bars stack down from CC: height bar, swing fall, FAD, then safety. With the numbers
@@ -151,7 +151,7 @@ public void SRLCamera(){
 
 
 	AA=CC-RR;
-	BB=(float)a.swingfall;
+	BB=(float)g.swingfall;
 
 	
 		position = swingfallbar.transform.localPosition;
@@ -168,7 +168,7 @@ public void SRLCamera(){
 		
 	
 	AA=AA-BB;
-	BB=(float)a.srlfadvalues[a.srlfad]/12.0f;
+	BB=(float)g.srlfadvalues[g.srlfad]/12.0f;
 
 		position = fadbar.transform.localPosition;
                 position.y = AA;
@@ -193,11 +193,11 @@ public void SRLCamera(){
 		position = clearancebar.transform.localScale;
                 // The clearance bar spans everything below the connection height: 13 - 6 = 7 in
                 // the example.
-                position.y = CC - (float)a.SRLSliderHeight(a.srlheight);
+                position.y = CC - (float)g.SRLSliderHeight(g.srlheight);
                 clearancebar.transform.localScale = position;
 	
 	
-	a.falling=false;
+	g.falling=false;
 	// Resets the worker's pose and rigidbody before moving it.
 	man.BroadcastMessage ("ResetSRL");
 	
@@ -207,8 +207,8 @@ public void SRLCamera(){
 	if (ur.m_fCurrentExtension !=0)
 		ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, -ur.m_fCurrentExtension);
 	
-		a.lastvel=0;
-		a.nofad=true;
+		g.lastvel=0;
+		g.nofad=true;
 	
 		position = ibeamtop.transform.localPosition;
 		position.y = (float)CC + 1.25f;
@@ -216,15 +216,15 @@ public void SRLCamera(){
 	
 		position = ibeambottom.transform.localPosition;
 	
-		position.y = (float)CC - (float)a.SRLSliderHeight(a.srlheight);
+		position.y = (float)CC - (float)g.SRLSliderHeight(g.srlheight);
 		ibeambottom.transform.localPosition = position;
 		
 		// The worker moves left from x 3.5 by the work radius.
-		position.x = 3.5f - (float)a.SRLSliderRadius(a.srlradius) ;
+		position.x = 3.5f - (float)g.SRLSliderRadius(g.srlradius) ;
 		
 	
 	
-		position.y = (float)CC - (float)a.SRLSliderHeight(a.srlheight) + 3f  ;
+		position.y = (float)CC - (float)g.SRLSliderHeight(g.srlheight) + 3f  ;
 	
 		position.z = 0.0f;
 	
@@ -251,7 +251,7 @@ public void SRLCamera(){
 	}
 	
 	public void ResetLabels(){
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
 	}
 

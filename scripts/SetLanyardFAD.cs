@@ -3,18 +3,18 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 public class SetLanyardFAD : MonoBehaviour,IPointerDownHandler {
-	Global a;
+	Global g;
 	Toggle toggle;
 	public int lanyardfad;
 	int thisstep=3;
 	void Start () {
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
 		// GetInt returns 0 for a missing key. Values outside 0..1 fall back to 1.
-		a.lanyardfad = PlayerPrefs.GetInt("lanyardfad");
+		g.lanyardfad = PlayerPrefs.GetInt("lanyardfad");
 
-		if ( a.lanyardfad <0 || a.lanyardfad>1) {
-			a.lanyardfad = 1;
+		if ( g.lanyardfad <0 || g.lanyardfad>1) {
+			g.lanyardfad = 1;
 		}
 
 
@@ -24,12 +24,12 @@ public class SetLanyardFAD : MonoBehaviour,IPointerDownHandler {
 	}
 
 void DelayedStart(){
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 		
 		
 		// isOn is set between enabling and disabling interactable. The toggle stays off until the
 		// flow reaches step 3.
-		if (a.lanyardstep <thisstep){
+		if (g.lanyardstep <thisstep){
 			toggle.interactable=true;
 			toggle.isOn = false;
 			toggle.interactable=false;
@@ -37,7 +37,7 @@ void DelayedStart(){
 		} else{
 			
 			toggle.interactable=true;
-			toggle.isOn = (lanyardfad == a.lanyardfad);
+			toggle.isOn = (lanyardfad == g.lanyardfad);
 			toggle.interactable=false;
 
 		}
@@ -47,12 +47,12 @@ void DelayedStart(){
 	}
 
 	void Update () {
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
 		// Unlocked each frame. Before step 3 it is forced off and locked again.
 		toggle.interactable=true;
 		
-		if (a.lanyardstep <thisstep){
+		if (g.lanyardstep <thisstep){
 			toggle.isOn = false;
 			toggle.interactable=false;
 		}
@@ -60,15 +60,15 @@ void DelayedStart(){
 
 	public void OnPointerDown(PointerEventData data){
 
-		a = Singleton<Global>.Instance;
-		a.lanyardfad=lanyardfad;
-		PlayerPrefs.SetInt("lanyardfad", a.lanyardfad);
+		g = Singleton<Global>.Instance;
+		g.lanyardfad=lanyardfad;
+		PlayerPrefs.SetInt("lanyardfad", g.lanyardfad);
 
 		
 		// Marks step 3 as current. The flow moves on only if 3 is the furthest step reached.
-		a.lanyardcurrentstep=thisstep;
-		if (a.lanyardstep==thisstep){
-			a.SetLanyardStep(thisstep+1);
+		g.lanyardcurrentstep=thisstep;
+		if (g.lanyardstep==thisstep){
+			g.SetLanyardStep(thisstep+1);
 		}
 		
 	}

@@ -3,18 +3,18 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 public class SetSRLFAD : MonoBehaviour,IPointerDownHandler {
-	Global a;
+	Global g;
 	Toggle toggle;
 	public int srlfad;
 	int thisstep=4;
 	void Start () {
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
 		// A missing key reads as 0. Values outside 0..2 fall back to 0.
-		a.srlfad = PlayerPrefs.GetInt("srlfad");
+		g.srlfad = PlayerPrefs.GetInt("srlfad");
 
-		if (a.srlfad <0 || a.srlfad>2) {
-			a.srlfad = 0;
+		if (g.srlfad <0 || g.srlfad>2) {
+			g.srlfad = 0;
 		}
 
 
@@ -23,19 +23,19 @@ public class SetSRLFAD : MonoBehaviour,IPointerDownHandler {
 
 	}
 	void DelayedStartxx(){
-		a = Singleton<Global>.Instance;
-		if (a.srlstep <thisstep){
-			a.srlfad=-1;
+		g = Singleton<Global>.Instance;
+		if (g.srlstep <thisstep){
+			g.srlfad=-1;
 			toggle.interactable=false;
 		}
-		toggle.isOn = (srlfad == a.srlfad);
+		toggle.isOn = (srlfad == g.srlfad);
 	}
 
 	void DelayedStart(){
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 		
 		
-		if (a.srlstep <thisstep){
+		if (g.srlstep <thisstep){
 			toggle.interactable=true;
 			toggle.isOn = false;
 			toggle.interactable=false;
@@ -43,7 +43,7 @@ public class SetSRLFAD : MonoBehaviour,IPointerDownHandler {
 		} else{
 			
 			toggle.interactable=true;
-			toggle.isOn = (srlfad == a.srlfad);
+			toggle.isOn = (srlfad == g.srlfad);
 			toggle.interactable=false;
 
 		}
@@ -53,12 +53,12 @@ public class SetSRLFAD : MonoBehaviour,IPointerDownHandler {
 	}
 
 	void Update () {
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 			// While the flow is before step 4, isOn is forced off between enabling and disabling
 			// interactable.
-			toggle.interactable=(a.srlstep >= thisstep);
+			toggle.interactable=(g.srlstep >= thisstep);
 		
-		if (a.srlstep <thisstep){
+		if (g.srlstep <thisstep){
 			toggle.interactable=true;
 			toggle.isOn = false;
 			toggle.interactable=false;
@@ -67,18 +67,18 @@ public class SetSRLFAD : MonoBehaviour,IPointerDownHandler {
 
 	public void OnPointerDown(PointerEventData data){
 
-		a = Singleton<Global>.Instance;
-		a.srlfad=srlfad;
+		g = Singleton<Global>.Instance;
+		g.srlfad=srlfad;
 		Debug.Log ("Reseting for SRL FAD Change");
 		// The scene resets before the choice is saved.
-		a.Reset();
-		PlayerPrefs.SetInt("srlfad", a.srlfad);
+		g.Reset();
+		PlayerPrefs.SetInt("srlfad", g.srlfad);
 
 		
-		a.srlcurrentstep=thisstep;
+		g.srlcurrentstep=thisstep;
 		// Moves to step 5 only if step 4 is the furthest step reached.
-		if (a.srlstep==thisstep){
-			a.SetSRLStep(thisstep+1);
+		if (g.srlstep==thisstep){
+			g.SetSRLStep(thisstep+1);
 		}
 		
 	}

@@ -3,21 +3,21 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 public class SetWorkType : MonoBehaviour,IPointerDownHandler {
-	Global a;
+	Global g;
 	Toggle toggle;
 	public int worktype;
 	int thisstep=3;
 
 	void Start () {
 
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
 		// A missing key reads as 0. Values outside 0..2 fall back to 0.
-		a.worktype = PlayerPrefs.GetInt("worktype");
+		g.worktype = PlayerPrefs.GetInt("worktype");
 		
 
-		if (a.worktype <0 || a.worktype>2) {
-			a.worktype = 0;
+		if (g.worktype <0 || g.worktype>2) {
+			g.worktype = 0;
 		}
 
 
@@ -28,10 +28,10 @@ public class SetWorkType : MonoBehaviour,IPointerDownHandler {
 
 
 	void DelayedStart(){
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 		
 
-			toggle.isOn = (worktype == a.worktype);
+			toggle.isOn = (worktype == g.worktype);
 
 	
 	
@@ -39,7 +39,7 @@ public class SetWorkType : MonoBehaviour,IPointerDownHandler {
 	}
 
 	void Update () {
-		a = Singleton<Global>.Instance;
+		g = Singleton<Global>.Instance;
 
 		toggle.interactable=true;
 		
@@ -48,24 +48,24 @@ public class SetWorkType : MonoBehaviour,IPointerDownHandler {
 
 	public void OnPointerDown(PointerEventData data){
 
-		a = Singleton<Global>.Instance;
-		// a.Reset runs on every press, whether or not the work type changed.
-		if (a.worktype != worktype) {
-			a.worktype=worktype;
+		g = Singleton<Global>.Instance;
+		// g.Reset runs on every press, whether or not the work type changed.
+		if (g.worktype != worktype) {
+			g.worktype=worktype;
 			Debug.Log ("Reseting for Worktype Change");
-			a.Reset();
+			g.Reset();
 		} else {
-			a.worktype=worktype;
+			g.worktype=worktype;
 		}
-		a.worktype=worktype;
+		g.worktype=worktype;
 		Debug.Log ("Reseting for Worktype Change");
-		a.Reset();
-		PlayerPrefs.SetInt("worktype", a.worktype);
+		g.Reset();
+		PlayerPrefs.SetInt("worktype", g.worktype);
 		
-		a.srlcurrentstep=thisstep;
+		g.srlcurrentstep=thisstep;
 		// Moves to step 4 only if step 3 is the furthest step reached.
-		if (a.srlstep==thisstep){
-			a.SetSRLStep(thisstep+1);
+		if (g.srlstep==thisstep){
+			g.SetSRLStep(thisstep+1);
 		}
 		
 	}
