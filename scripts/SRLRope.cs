@@ -131,69 +131,69 @@ public void SRLCamera(){
 	
 		position = heightbar.transform.localPosition;
 	
-	float AA, BB,CC, RR;
+	float bartop, barlength, clearance, connectionheight;
 	
 	// Clearance is connection height + swing fall + fad/12 + 3. Example: 6 + 2 + 24/12 + 3 = 13.
-	CC=(float)g.SRLSliderHeight(g.srlheight) + (float)g.swingfall + (float)g.srlfadvalues[g.srlfad]/12.0f +3.0f ;	//clearance
-	RR=(float)g.SRLSliderHeight(g.srlheight)  ;  //connection height
-	AA=CC;
+	clearance=(float)g.SRLSliderHeight(g.srlheight) + (float)g.swingfall + (float)g.srlfadvalues[g.srlfad]/12.0f +3.0f ;
+	connectionheight=(float)g.SRLSliderHeight(g.srlheight)  ;
+	bartop=clearance;
 
-	// The bars stack down from CC: height bar, swing fall, FAD, then safety. With the numbers
-	// above their tops sit at 13, 7, 5 and 3.
-	position.y = AA;
+	// The bars stack down from clearance: height bar, swing fall, FAD, then safety. With the
+	// numbers above their tops sit at 13, 7, 5 and 3.
+	position.y = bartop;
 		heightbar.transform.localPosition = position;
 	
 
 	position = heightbar.transform.localScale;
 		
-		position.y = RR;
+		position.y = connectionheight;
 		heightbar.transform.localScale = position;
 
 
-	AA=CC-RR;
-	BB=(float)g.swingfall;
+	bartop=clearance-connectionheight;
+	barlength=(float)g.swingfall;
 
 	
 		position = swingfallbar.transform.localPosition;
-                position.y = AA;
+                position.y = bartop;
 		swingfallbar.transform.localPosition = position;
 	
 		position = swingfallbar.transform.localScale;
-                position.y = BB;
+                position.y = barlength;
                 swingfallbar.transform.localScale = position;
 		
 		position = clearancebar.transform.localPosition;
-                position.y = AA;
+                position.y = bartop;
                 clearancebar.transform.localPosition = position;
 		
 	
-	AA=AA-BB;
-	BB=(float)g.srlfadvalues[g.srlfad]/12.0f;
+	bartop=bartop-barlength;
+	barlength=(float)g.srlfadvalues[g.srlfad]/12.0f;
 
 		position = fadbar.transform.localPosition;
-                position.y = AA;
+                position.y = bartop;
 		fadbar.transform.localPosition = position;
 	
 		position = fadbar.transform.localScale;
-                position.y = BB;
+                position.y = barlength;
                 fadbar.transform.localScale = position;
 		
 	
-	AA=AA-BB;
-	BB=3.0f;
+	bartop=bartop-barlength;
+	barlength=3.0f;
 	
 		position = safetybar.transform.localPosition;
-                position.y = AA;
+                position.y = bartop;
 		safetybar.transform.localPosition = position;
 	
 		position = safetybar.transform.localScale;
-                position.y = BB;
+                position.y = barlength;
                 safetybar.transform.localScale = position;
 	
 		position = clearancebar.transform.localScale;
                 // The clearance bar spans everything below the connection height: 13 - 6 = 7 in
                 // the example.
-                position.y = CC - (float)g.SRLSliderHeight(g.srlheight);
+                position.y = clearance - (float)g.SRLSliderHeight(g.srlheight);
                 clearancebar.transform.localScale = position;
 	
 	
@@ -211,12 +211,12 @@ public void SRLCamera(){
 		g.nofad=true;
 	
 		position = ibeamtop.transform.localPosition;
-		position.y = (float)CC + 1.25f;
+		position.y = clearance + 1.25f;
 		ibeamtop.transform.localPosition = position;
 	
 		position = ibeambottom.transform.localPosition;
 	
-		position.y = (float)CC - (float)g.SRLSliderHeight(g.srlheight);
+		position.y = clearance - (float)g.SRLSliderHeight(g.srlheight);
 		ibeambottom.transform.localPosition = position;
 		
 		// The worker moves left from x 3.5 by the work radius.
@@ -224,7 +224,7 @@ public void SRLCamera(){
 		
 	
 	
-		position.y = (float)CC - (float)g.SRLSliderHeight(g.srlheight) + 3f  ;
+		position.y = clearance - (float)g.SRLSliderHeight(g.srlheight) + 3f  ;
 	
 		position.z = 0.0f;
 	
@@ -232,14 +232,14 @@ public void SRLCamera(){
 		man.transform.localPosition = position;
 	
 	
-	// Centres the camera on half of CC + 0.25, with a size one larger than that half. Example: CC
-	// 13 gives y 6.625 and size 7.625.
-	float campos = ((float)CC + 0.25f);
+	// Centres the camera on half of clearance + 0.25, with a size one larger than that half.
+	// Example: clearance 13 gives y 6.625 and size 7.625.
+	float campos = (clearance + 0.25f);
 	
 		position = cam.transform.position;
-                position.y = (float)campos/2;
+                position.y = campos/2;
                 cam.transform.position = position;
-                cam.camera.orthographicSize = (float)campos/2 + 1;
+                cam.camera.orthographicSize = campos/2 + 1;
 	
 		if (ur.m_fCurrentExtension == 0)
 			ur.ExtendRope(UltimateRope.ERopeExtensionMode.LinearExtensionIncrement, 1.99f);
