@@ -18,13 +18,11 @@ public partial class LockXY : MonoBehaviour {
     /// </summary>
     public virtual void Update() {
         // X and y are written back one axis at a time, each from a fresh read of localPosition.
-        float x = this.lockx;
         Vector3 position = this.transform.localPosition;
-        position.x = x;
+        position.x = this.lockx;
         this.transform.localPosition = position;
-        float y = this.locky;
         position = this.transform.localPosition;
-        position.y = y;
+        position.y = this.locky;
         this.transform.localPosition = position;
     }
     public virtual void Main() {

@@ -35,8 +35,6 @@ public class PanelsPosition : MonoBehaviour
 		
 	public void ClickMain ()
 	{
-		AnimatorStateInfo stateInfo = animator.GetCurrentAnimatorStateInfo(0);
-
 		animator.SetTrigger("Main"); 
 	} 
 }

@@ -36,9 +36,7 @@ public class RopeScript : MonoBehaviour {
 	void Start () {
 		
 		g = Singleton<Global>.Instance;
-		System.DateTime currentTime=new System.DateTime();
-		currentTime=System.DateTime.Now;
-		g.year=currentTime.Year.ToString();
+		g.year=System.DateTime.Now.Year.ToString();
 		
 	}
 
