@@ -46,11 +46,11 @@ public class AutoArrow : MonoBehaviour
         {
          case "Lanyard-Arrow-1-Connection-Height":
             
-            Renderer[] retarrow1 = GetComponentsInChildren<Renderer>();
+            Renderer[] lanyardheightrenderers = GetComponentsInChildren<Renderer>();
             
             enable = g.falling == false && g.lanyardcurrentstep == 1 && g.calctype == 0;
          
-            foreach (Renderer rend in retarrow1)
+            foreach (Renderer rend in lanyardheightrenderers)
                 rend.enabled = enable;
 
             lastlanyardheight = lanyardheight;
@@ -64,13 +64,13 @@ public class AutoArrow : MonoBehaviour
             break;
          case "Arrow-Fall-Clearance":
          
-            Renderer[]  retarrow3 = GetComponentsInChildren<Renderer>();
+            Renderer[]  clearancerenderers = GetComponentsInChildren<Renderer>();
        
             // Shown only while falling with the recommended setup. It spans from the ground, 0, up
             // to the fall clearance.
             enable = g.falling == true && g.recommended == true;
          
-            foreach (Renderer rend in retarrow3)
+            foreach (Renderer rend in clearancerenderers)
                 rend.enabled = enable;
 
          
@@ -82,11 +82,11 @@ public class AutoArrow : MonoBehaviour
 			break;
          case "SRL-Arrow-1-Connection-Height":
          
-            Renderer[] retarrow11 = GetComponentsInChildren<Renderer>();
+            Renderer[] srlheightrenderers = GetComponentsInChildren<Renderer>();
        
             enable = g.falling == false && g.srlcurrentstep == 1 && g.calctype == 1;
          
-            foreach (Renderer rend in retarrow11)
+            foreach (Renderer rend in srlheightrenderers)
                 rend.enabled = enable;
 
             lastsrlheight = srlheight;
@@ -99,14 +99,14 @@ public class AutoArrow : MonoBehaviour
             break;
          case "SRL-Arrow-2-Work-Radius":
          
-            Renderer[] retarrow22 = GetComponentsInChildren<Renderer>();
+            Renderer[] radiusrenderers = GetComponentsInChildren<Renderer>();
          
             // Hidden when the mapped radius is below 1.
             srlrad = (float)g.SRLSliderRadius(g.srlradius);
          
             enable = (g.falling == false && g.srlcurrentstep == 2 && g.calctype == 1 && srlrad >= 1);
          
-            foreach (Renderer rend in retarrow22)
+            foreach (Renderer rend in radiusrenderers)
                 rend.enabled = enable;
 
             lastsrlradius = (float)g.srlradius;
@@ -121,31 +121,31 @@ public class AutoArrow : MonoBehaviour
             break;
          case "SRL Area":
          
-            Renderer[] retarrow33 = GetComponentsInChildren<Renderer>();
+            Renderer[] arearenderers = GetComponentsInChildren<Renderer>();
          
             enable = g.calctype == 1;
          
-            foreach (Renderer rend in retarrow33)
+            foreach (Renderer rend in arearenderers)
                 rend.enabled = enable;
             break;
          // Imperial grid when metric is 0, metric grid when it is 1.
          case "Grid Lines":
          
-            Renderer[] retarrow44 = GetComponentsInChildren<Renderer>();
+            Renderer[] gridrenderers = GetComponentsInChildren<Renderer>();
          
             enable = g.calctype == 1 && g.metric == 0;
          
-            foreach (Renderer rend in retarrow44)
+            foreach (Renderer rend in gridrenderers)
                 rend.enabled = enable;
          
             break;
          case "Grid Lines Metric":
          
-            Renderer[] retarrow55= GetComponentsInChildren<Renderer>();
+            Renderer[] metricgridrenderers= GetComponentsInChildren<Renderer>();
          
             enable = g.calctype == 1 && g.metric == 1;
          
-            foreach (Renderer rend in retarrow55)
+            foreach (Renderer rend in metricgridrenderers)
                 rend.enabled = enable;
          
             break;

@@ -776,7 +776,7 @@ public class Global : Singleton<Global> {
 	/// </summary>
 	public void CalculateLanyard() {
 		float bootheight = 3;
-		float bootheight2 = 5;
+		float dringheight = 5;
 		
 		
 		string output= string.Empty;
@@ -857,7 +857,7 @@ public class Global : Singleton<Global> {
 			}
 		}
 
-		string fad = string.Empty;
+		string freefall = string.Empty;
 		
 		// Free fall is the lanyard length plus the 5 ft D-ring minus the connection height.
 		// Example: length 6, height 5 gives exactly 6, which is not flagged. Height 4 gives 7,
@@ -867,22 +867,22 @@ public class Global : Singleton<Global> {
 			
 			switch (region) {
 			case 0:
-				fad += "Free fall distance is greater than 6-feet. Decrease lanyard length or increase connection height, if possible.";
+				freefall += "Free fall distance is greater than 6-feet. Decrease lanyard length or increase connection height, if possible.";
 				bigwarning = "Free fall distance is greater than 6-feet.";
 				
 				break;	
 			case 1:
-				fad += "Free fall distance is greater than 6-feet. Decrease lanyard length or increase connection height, if possible.";
+				freefall += "Free fall distance is greater than 6-feet. Decrease lanyard length or increase connection height, if possible.";
 				bigwarning = "Free fall distance is greater than 6-feet.";
 				
 				break;	
 			case 2:
-				fad += "La distance en chute libre est supérieure à 1,8 m. Si possible, diminuez la longueur de la longe ou augmentez la hauteur de raccordement.";
+				freefall += "La distance en chute libre est supérieure à 1,8 m. Si possible, diminuez la longueur de la longe ou augmentez la hauteur de raccordement.";
 				bigwarning = "La distance en chute libre est supérieure à 1,8 m.";
 				
 				break;	
 			case 3:
-				fad += "La distancia de caída libre será mayor de 1,8 m (6 ft). Disminuya la Longitud del Amarre Anticaídas o aumente la Altura de Conexión.";
+				freefall += "La distancia de caída libre será mayor de 1,8 m (6 ft). Disminuya la Longitud del Amarre Anticaídas o aumente la Altura de Conexión.";
 				bigwarning = "La distancia de caída libre será mayor de 1,8 m (6 ft).";
 				
 				break;	
@@ -896,7 +896,7 @@ public class Global : Singleton<Global> {
 		
 		//Fall Clearance = Lanyard Length + Total Lanyard Elongation/Max Fall Arrest Distance
 		// + Adjustment for Dring height 5’ + Foot and lanyard length 3’
-		fallclearance = length + fadvalue/12 + bootheight2+bootheight;
+		fallclearance = length + fadvalue/12 + dringheight+bootheight;
 		
 		
 		if (calctype == 0) {
@@ -920,9 +920,9 @@ public class Global : Singleton<Global> {
 					warningtitle.text = pleasenotelabel[region];
 				}
 				else
-				if (fad != string.Empty) {
+				if (freefall != string.Empty) {
 					
-					finaloutput = fad;
+					finaloutput = freefall;
 					recommended = false;
 					warningtitle.text = warninglabel[region];
 				}

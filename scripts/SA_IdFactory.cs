@@ -18,16 +18,16 @@ public class SA_IdFactory {
 		get {
 
 
-			int btnsNum = 1;
+			int id = 1;
 
 			if(PlayerPrefs.HasKey(PP_ID_KEY)) {
-				btnsNum = PlayerPrefs.GetInt(PP_ID_KEY);
-				btnsNum ++;
+				id = PlayerPrefs.GetInt(PP_ID_KEY);
+				id ++;
 			} 
 
-			PlayerPrefs.SetInt(PP_ID_KEY, btnsNum);
+			PlayerPrefs.SetInt(PP_ID_KEY, id);
 
-			return btnsNum;
+			return id;
 		}
 	}
 
