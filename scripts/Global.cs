@@ -685,7 +685,7 @@ public class Global : Singleton<Global> {
 				value1.text = SliderLabelValue1(swingfall);
 				
 				label2.text = safetyfactorlabel[region];
-				value2.text = SliderLabelValue(3);
+				value2.text = SliderLabelValue(bottomofboot);
 				
 				
 				string output = string.Empty;
@@ -791,7 +791,7 @@ public class Global : Singleton<Global> {
 		
 		// A connection height more than 5 ft above the lanyard length is flagged as too short, the
 		// reach that the drawing uses (D-ring at 5 ft). Example: a 6 ft lanyard allows up to 11 ft.
-		if (height >  length + 5) {
+		if (height >  length + dringheight) {
 			recommended = false;
 			switch (region) {
 			case 0:
@@ -862,7 +862,7 @@ public class Global : Singleton<Global> {
 		// Free fall is the lanyard length plus the 5 ft D-ring minus the connection height.
 		// Example: length 6, height 5 gives exactly 6, which is not flagged. Height 4 gives 7,
 		// which is flagged.
-		if ((length+5)-height > 6) {
+		if ((length+dringheight)-height > 6) {
 			recommended = false;
 			
 			switch (region) {
@@ -904,10 +904,10 @@ public class Global : Singleton<Global> {
 				
 				
 				label1.text = dringheightlabel[region];
-				value1.text = SliderLabelValue(5);
+				value1.text = SliderLabelValue(dringheight);
 				
 				label2.text = safetyfactorlabel[region];
-				value2.text = SliderLabelValue(3);
+				value2.text = SliderLabelValue(bootheight);
 				
 				
 				
