@@ -6,7 +6,7 @@ namespace FallClearance.Tests
     public class FallTests
     {
         [Fact]
-        public void Job7_CalculateStartsTheFallStretchesTheRopeOnceAndResets()
+        public void CalculateStartsTheFallStretchesTheRopeOnceAndResets()
         {
             using (App app = LanyardTests.Lanyard()) {
                 app.Do("tap Calculate Button");
@@ -36,7 +36,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Job8_DragsSetLengthHeightAndRadiusAndRedraw()
+        public void DragsSetLengthHeightAndRadiusAndRedraw()
         {
             using (App app = new App()) {
                 app.Do("tap Home Button Control", "tap Lanyard Button Control", "drag 2. Lanyard Length 0 -96");

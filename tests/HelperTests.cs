@@ -8,7 +8,7 @@ namespace FallClearance.Tests
         class Counter : SA_NonMonoSingleton<Counter> { }
 
         [Fact]
-        public void Job12_HelpersOfferedToCallers()
+        public void HelpersOfferedToCallers()
         {
             using (App app = new App()) {
                 Texture2D shot = null;

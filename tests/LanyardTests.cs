@@ -16,7 +16,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Job5_LanyardStepsGiveTheRequiredClearance()
+        public void LanyardStepsGiveTheRequiredClearance()
         {
             using (App app = Lanyard()) {
                 app.Do("tap Calculate Button");

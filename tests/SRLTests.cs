@@ -16,7 +16,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Job6_SRLStepsGiveSwingFallAndClearance()
+        public void SRLStepsGiveSwingFallAndClearance()
         {
             using (App app = SRL()) {
                 app.Do("tap Calculate Button");

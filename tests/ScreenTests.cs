@@ -7,7 +7,7 @@ namespace FallClearance.Tests
     public class ScreenTests
     {
         [Fact]
-        public void Job9_EmailIsGreyedUntilAFallIsCalculated()
+        public void EmailIsGreyedUntilAFallIsCalculated()
         {
             using (App app = new App()) {
                 app.OpenCalculator("Lanyard", "French");
@@ -21,7 +21,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Job10_PanelButtonsDriveTheAnimatorAndLinksOpen()
+        public void PanelButtonsDriveTheAnimatorAndLinksOpen()
         {
             using (App app = new App()) {
                 app.OpenCalculator("Lanyard", "French");
@@ -47,7 +47,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Job11_TheScaleFollowsTheScreenAndPanelsFitTheirText()
+        public void TheScaleFollowsTheScreenAndPanelsFitTheirText()
         {
             using (App app = new App()) {
                 app.OpenCalculator("SRL");

@@ -17,7 +17,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Job1_FirstStartOpensSelectLanguage()
+        public void FirstStartOpensSelectLanguage()
         {
             using (App app = new App()) {
                 Assert.Equal(1, app.G.screen);
@@ -46,7 +46,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Job2_TheLanguageTranslatesLabelsAndUnitsAndIsRemembered()
+        public void TheLanguageTranslatesLabelsAndUnitsAndIsRemembered()
         {
             using (App app = new App()) {
                 app.OpenCalculator("Lanyard", "French");
@@ -68,7 +68,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Job3_AcceptingRecordsTheTimeAndOpensCalculationType()
+        public void AcceptingRecordsTheTimeAndOpensCalculationType()
         {
             using (App app = new App()) {
                 app.Do("tap Region Spanish");
@@ -105,7 +105,7 @@ namespace FallClearance.Tests
         }
 
         [Fact]
-        public void Job4_ChoosingTheCalculatorOpensAndSwitchesItsScreen()
+        public void ChoosingTheCalculatorOpensAndSwitchesItsScreen()
         {
             using (App app = new App()) {
                 app.OpenCalculator("SRL");
